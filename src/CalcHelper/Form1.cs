@@ -6,7 +6,6 @@ using System.Windows.Forms;
 using FenteRix;
 using PdfDocument;
 using Selections;
-using CodeSnippets;
 using CTNet;
 
 namespace CalcHelper
@@ -136,8 +135,8 @@ namespace CalcHelper
         public BoxSelections boxSel;
         public CTClient ctClient;
         public bool isConnected;
-        public string codeSnippetsFile = @"\\fileserver.example\Updates\VisualStudioCode\snippets.json";
-        public string fcnSnippetsFile = @"\\fileserver.example\Updates\VisualStudioCode\functions.json";
+        public string codeSnippetsFile = Properties.Settings.Default.CodeSnippetsFile;
+        public string fcnSnippetsFile = Properties.Settings.Default.FcnSnippetsFile;
 
         // ------------------------------
         // Public methods and properties

@@ -31,7 +31,7 @@ namespace CalcHelper {
                 return;
             }
 
-            if (pdf.pageNav == Pdf.pageNavMode.pageNav) {
+            if (pdf.pageNav == Pdf.pageNavMode.page) {
                 pdf.curPage = pdf.numPages;
             } else {
                 pdf.boxedPageIndex = pdf.boxedPageList.Count - 1;
@@ -200,7 +200,7 @@ namespace CalcHelper {
             }
 
             pdf.pageNav = navMode;
-            if (pdf.pageNav != Pdf.pageNavMode.pageNav) {
+            if (pdf.pageNav != Pdf.pageNavMode.page) {
                 List<uint> lst = pa.GetBoxedPageList(navMode.ToString());
                 pdf.boxedPageList = lst;
                 // Assumes the boxed page list holds at least one entry; an empty list makes the
