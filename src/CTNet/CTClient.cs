@@ -905,7 +905,7 @@ namespace CTNet{
 
         public VSCFileInfo()
         {
-            portFileTmp = "C:\\temp\\CalcHelper\\.calctools";
+            portFileTmp = CalcHelper.Properties.Settings.Default.PortFile;
         }
 
         /// <summary>

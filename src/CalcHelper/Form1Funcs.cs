@@ -623,7 +623,7 @@ namespace CalcHelper {
 
             switch (ctClient.boxSelClient) {
                 case CTNet.boxSelDest.dfRetriever:
-                case CTNet.boxSelDest.document: {
+                case CTNet.boxSelDest.chkBoxCtrl: {
                         foreach (LeftBoxSel lbs in boxSelList) {
                             response = response + lbs.box + ",";
                         }

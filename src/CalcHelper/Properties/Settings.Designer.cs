@@ -72,5 +72,32 @@ namespace CalcHelper.Properties {
                 this["DocBoxSelMode"] = value;
             }
         }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("C:\\temp\\CalcHelper\\.calctools")]
+        public string PortFile {
+            get {
+                return ((string)(this["PortFile"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("\\\\fileserver.example\\Updates\\VisualStudioCode\\snippets.json")]
+        public string CodeSnippetsFile {
+            get {
+                return ((string)(this["CodeSnippetsFile"]));
+            }
+        }
+        
+        [global::System.Configuration.ApplicationScopedSettingAttribute()]
+        [global::System.Diagnostics.DebuggerNonUserCodeAttribute()]
+        [global::System.Configuration.DefaultSettingValueAttribute("\\\\fileserver.example\\Updates\\VisualStudioCode\\functions.json")]
+        public string FcnSnippetsFile {
+            get {
+                return ((string)(this["FcnSnippetsFile"]));
+            }
+        }
     }
 }
