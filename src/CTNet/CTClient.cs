@@ -601,8 +601,8 @@ namespace CTNet{
             ProcessMessage(client, state.message);
 
             // Reset before rearming so StartClient's wait for the ConnectAck is not satisfied by a
-            // later unrelated message.
-            receiveMsgDone.Reset();
+            // later unrelated message; once the ack has come, its signal is kept for StartClient.
+            if (!bConnected) receiveMsgDone.Reset();
             ReceiveAsync(client);
         }
 

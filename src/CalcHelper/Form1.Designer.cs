@@ -141,6 +141,8 @@ namespace CalcHelper
             this.splitContainer1.Panel1.Controls.Add(this.menuStrip1);
             this.splitContainer1.Panel2.Controls.Add(this.tableLayoutPanel2);
             this.splitContainer1.Panel2.Controls.Add(this.menuStrip2);
+            this.splitContainer1.Size = new Size(1000, 750);
+            this.splitContainer1.SplitterDistance = 500;
             this.splitContainer1.SplitterMoving += new SplitterCancelEventHandler(this.splitContainer1_SplitterMoving);
             this.splitContainer1.SplitterMoved += new SplitterEventHandler(this.splitContainer1_SplitterMoved);
             // 

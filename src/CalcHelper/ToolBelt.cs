@@ -838,12 +838,12 @@ namespace CalcHelper
                 }
             }
 
-            // Selection is turned off while the lists are bound and turned back on afterwards, so
+            // Selection is turned off once the lists are bound and turned back on afterwards, so
             // binding leaves no item selected. The stored indices are then set to -1 to match.
-            CodeNavListSelectMode(codeNavList.all, false);
             docFcnList.DataSource = _docFile.codeNavDocFcns;
             comMarkerList.DataSource = _docFile.codeNavComMarkers;
             orphanBoxList.DataSource = _docFile.codeNavOrphanBoxes;
+            CodeNavListSelectMode(codeNavList.all, false);
             CodeNavListSelectMode(codeNavList.all, true);
             codeNavFcnListIndex = -1;
             codeNavComListIndex = -1;

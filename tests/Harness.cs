@@ -1,0 +1,165 @@
+// Test harness: the sample document (stubs/sample) in a temp folder, a loopback editor peer that
+// speaks CTClient's framing, and one Calc Helper window started as Program.Main starts it, on a
+// UI thread of its own. CTClient keeps its socket and handshake in static fields, so the process
+// holds one connected window, shared by every test in the "app" collection.
+using System;
+using System.Collections.Concurrent;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using System.Windows.Forms;
+using CalcHelper;
+using CTNet;
+using Newtonsoft.Json;
+using Xunit;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace CalcHelper.Tests
+{
+    [CollectionDefinition("app")]
+    public class AppCollection : ICollectionFixture<App> { }
+
+    public sealed class App : IDisposable
+    {
+        public readonly string Folder;
+        public readonly string Script;
+        public Form1 Form;
+        public readonly BlockingCollection<CTMessage> Received = new BlockingCollection<CTMessage>();
+        private readonly TcpListener listener;
+        private NetworkStream stream;
+
+        public App()
+        {
+            Folder = Sample.Copy();
+            Script = Path.Combine(Folder, "abcd1234.js");
+            listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            File.WriteAllText(Sample.PortFile(Folder), ((IPEndPoint)listener.LocalEndpoint).Port.ToString());
+            new Thread(Serve) { IsBackground = true }.Start();
+
+            // Xvfb has no window manager to maximize the window.
+            Properties.Settings.Default.Maximized = false;
+            Properties.Settings.Default.Size = new System.Drawing.Size(1200, 900);
+            string[] args = { Script, "VSC" };
+            Assert.True(Program.ProcessArgs(args));
+            Thread ui = new Thread(() =>
+            {
+                Form = new Form1(args);
+                Application.Run(Form);
+            });
+            ui.SetApartmentState(ApartmentState.STA);
+            ui.IsBackground = true;
+            ui.Start();
+            Wait(() => Form != null && Form.IsHandleCreated && Form.pdf1 != null, "the document to open");
+        }
+
+        private void Serve()
+        {
+            stream = listener.AcceptTcpClient().GetStream();
+            BinaryReader reader = new BinaryReader(stream);
+            try
+            {
+                while (true)
+                {
+                    CTMessage msg = JsonConvert.DeserializeObject<CTMessage>(
+                        Encoding.ASCII.GetString(reader.ReadBytes(reader.ReadInt32())));
+                    if (msg.Command == "Connect")
+                        Send("ConnectAck");
+                    else
+                        Received.Add(msg);
+                }
+            }
+            catch (IOException) { }
+        }
+
+        /// <summary>Sends a message as the editor's extension does; file defaults to the script.</summary>
+        public void Send(string command, string data = "", string file = null)
+        {
+            CTMessage msg = new CTMessage { Id = "VSC", Command = command, FileName = file ?? Script, Data = data };
+            byte[] body = Encoding.ASCII.GetBytes(JsonConvert.SerializeObject(msg));
+            lock (listener)
+            {
+                stream.Write(BitConverter.GetBytes(body.Length), 0, 4);
+                stream.Write(body, 0, body.Length);
+            }
+        }
+
+        /// <summary>The next message from Calc Helper; fails after 10 s.</summary>
+        public CTMessage Next()
+        {
+            Assert.True(Received.TryTake(out CTMessage msg, 10000), "no message reached the editor");
+            return msg;
+        }
+
+        public void Drain()
+        {
+            Ui(() => { });
+            Thread.Sleep(200);
+            while (Received.TryTake(out _)) { }
+        }
+
+        /// <summary>Runs on the UI thread; fails instead of hanging when a dialog blocks it.</summary>
+        public void Ui(Action action)
+        {
+            Exception error = null;
+            IAsyncResult done = Form.BeginInvoke((Action)(() =>
+            {
+                try { action(); }
+                catch (Exception e) { error = e; }
+            }));
+            Assert.True(done.AsyncWaitHandle.WaitOne(20000), "the UI thread is blocked");
+            if (error != null)
+                throw new Exception("on the UI thread", error);
+        }
+
+        public T Ui<T>(Func<T> func)
+        {
+            T result = default(T);
+            Ui(() => { result = func(); });
+            return result;
+        }
+
+        public void Wait(Func<bool> condition, string what)
+        {
+            DateTime end = DateTime.Now.AddSeconds(30);
+            while (!condition())
+            {
+                Assert.True(DateTime.Now < end, "timed out waiting for " + what);
+                Thread.Sleep(50);
+            }
+        }
+
+        public void Dispose()
+        {
+            if (Form != null && Form.IsHandleCreated)
+                Form.BeginInvoke((Action)(() => Form.Close()));
+        }
+    }
+
+    public static class Sample
+    {
+        public static readonly string Dir = Path.GetFullPath(Path.Combine(
+            Path.GetDirectoryName(typeof(Sample).Assembly.Location), "../../../../stubs/sample"));
+
+        /// <summary>A fresh copy of the sample folder, with the settings pointed into it.</summary>
+        public static string Copy()
+        {
+            string folder = Path.Combine(Path.GetTempPath(), "calchelper-" + Guid.NewGuid().ToString("N").Substring(0, 8));
+            Directory.CreateDirectory(folder);
+            foreach (string file in Directory.GetFiles(Dir))
+                File.Copy(file, Path.Combine(folder, Path.GetFileName(file)));
+            Properties.Settings.Default["PortFile"] = PortFile(folder);
+            Properties.Settings.Default["CodeSnippetsFile"] = Path.Combine(folder, "snippets.json");
+            Properties.Settings.Default["FcnSnippetsFile"] = Path.Combine(folder, "functions.json");
+            return folder;
+        }
+
+        public static string PortFile(string folder)
+        {
+            return Path.Combine(folder, ".calctools");
+        }
+    }
+}
