@@ -30,6 +30,7 @@ namespace CalcHelper.Tests
         public readonly BlockingCollection<CTMessage> Received = new BlockingCollection<CTMessage>();
         private readonly TcpListener listener;
         private NetworkStream stream;
+        private readonly Thread ui;
 
         public App()
         {
@@ -45,7 +46,7 @@ namespace CalcHelper.Tests
             Properties.Settings.Default.Size = new System.Drawing.Size(1200, 900);
             string[] args = { Script, "VSC" };
             Assert.True(Program.ProcessArgs(args));
-            Thread ui = new Thread(() =>
+            ui = new Thread(() =>
             {
                 Form = new Form1(args);
                 Application.Run(Form);
@@ -135,7 +136,8 @@ namespace CalcHelper.Tests
         public void Dispose()
         {
             if (Form != null && Form.IsHandleCreated)
-                Form.BeginInvoke((Action)(() => Form.Close()));
+                Form.Invoke((Action)(() => Form.Close()));
+            ui.Join(10000);
         }
     }
 

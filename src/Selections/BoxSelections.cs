@@ -79,7 +79,7 @@ namespace Selections
         public boxSelOpLock bsOpLockState = boxSelOpLock.none;
         // Same order as the Tool Belt's format combo items and its boxSelOneShot values.
         public List<string> boxSelFormats = new List<string> { "{0}.to_f()", "{0}.to_i()", "{0}", "\"{0}\"", "{0}.to_f().abs()" };
-        // Plain box names by default, which is what Checkbox Control mode sends.
+        // Plain box names by default.
         public int boxSelFormatsIndex = 2;
         public Dictionary<string, LeftBoxSel> leftBoxSelDict = new Dictionary<string, LeftBoxSel>();
         public RightCtrlBoxSel rightCtrlBoxSel = null;
