@@ -244,6 +244,12 @@ namespace CalcHelper
             {
                 return; // Cannot process a null object.
             }
+            // CTClient raises its events on its socket thread; they are handled on the UI thread.
+            if (InvokeRequired)
+            {
+                Invoke((Action)(() => ctClient_CtClientEvent(sender, e)));
+                return;
+            }
 
             switch (e.eventType)
             {
