@@ -18,21 +18,10 @@ namespace CalcHelper.Tests
         private readonly App app;
         public DocumentTests(App app) { this.app = app; }
 
-        private T Control<T>(string name)
-        {
-            return (T)typeof(Form1).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(app.Form);
-        }
-
-        private Field Box(string name)
-        {
-            int page = int.Parse(name.Substring(3, name.IndexOf('_') - 3));
-            return app.Form.pa1.GetFieldArray(page - 1).Single(f => f.ref_name == name);
-        }
-
         /// <summary>The drawn page's pixel at the middle of a box's left edge or at its centre.</summary>
         private int Pixel(string name, bool edge)
         {
-            RectangleF r = Box(name).sbox;
+            RectangleF r = app.Box(name).sbox;
             return app.Ui(() => app.Form.pdf1.bMap.GetPixel((int)(edge ? r.X : r.X + r.Width / 2), (int)(r.Y + r.Height / 2)).ToArgb());
         }
 
@@ -54,7 +43,7 @@ namespace CalcHelper.Tests
 
             // Page 1 drawn: outline by justification or barcode, fill by control type.
             Assert.Equal(1u, form.pdf1.curPage);
-            Assert.Same(form.pdf1.bMap, app.Ui(() => Control<PictureBox>("pictureBox1").Image));
+            Assert.Same(form.pdf1.bMap, app.Ui(() => app.Control<PictureBox>("pictureBox1").Image));
             Assert.Equal(Color.Blue.ToArgb(), Pixel("box1_1", true));
             Assert.Equal(Color.Red.ToArgb(), Pixel("box1_2", true));
             Assert.Equal(Color.Magenta.ToArgb(), Pixel("box1_3", true));
@@ -73,16 +62,16 @@ namespace CalcHelper.Tests
             DocFile doc = app.Form.docFile;
             // ctrlType: 0 checkbox-controlled, 1 blue field, 2 dataflow, 3 calculated, -1 none.
             foreach (string box in new[] { "box1_6", "box1_7", "box2_4" })
-                Assert.Equal(0, Box(box).ctrlType);
+                Assert.Equal(0, app.Box(box).ctrlType);
             foreach (string box in new[] { "box1_4", "box1_5" })       // box1_4 is also assigned: blue wins
-                Assert.Equal(1, Box(box).ctrlType);
+                Assert.Equal(1, app.Box(box).ctrlType);
             // box1_13 / box1_14 from a ternary target; box1_2 = box1_12 is a copy, not dataflow.
             foreach (string box in new[] { "box1_12", "box2_6", "box1_13", "box1_14" })
-                Assert.Equal(2, Box(box).ctrlType);
+                Assert.Equal(2, app.Box(box).ctrlType);
             foreach (string box in new[] { "box1_11", "box2_3", "box1_15", "box2_7", "box1_16", "box2_8" })
-                Assert.Equal(3, Box(box).ctrlType);
+                Assert.Equal(3, app.Box(box).ctrlType);
             foreach (string box in new[] { "box1_1", "box1_2", "box1_8", "box1_10", "box2_5" })
-                Assert.Equal(-1, Box(box).ctrlType);
+                Assert.Equal(-1, app.Box(box).ctrlType);
 
             Assert.Equal(new[] { "function getCheckBoxList()", "var calc_controlled" }, doc.ctrlArrays);
             Assert.Equal(new[] { "calcTotals()", "formatSsn(value, sep)" }, doc.codeNavDocFcns);
@@ -156,13 +145,13 @@ namespace CalcHelper.Tests
         public void RefreshRestylesTheBoxesAndCodeNavigationAfterASave()
         {
             Form1 form = app.Form;
-            ToolStripButton refresh = Control<ToolStripButton>("refreshBtn");
+            ToolStripButton refresh = app.Control<ToolStripButton>("refreshBtn");
             string script = File.ReadAllText(app.Script);
             try
             {
                 File.AppendAllText(app.Script, "\nbox1_1 = box9_9;\nfunction addOn() {\n}\n");
                 Refresh(refresh);
-                Assert.Equal(3, Box("box1_1").ctrlType);
+                Assert.Equal(3, app.Box("box1_1").ctrlType);
                 Assert.Equal(Color.GreenYellow.ToArgb(), Pixel("box1_1", false));
                 Assert.Equal(new[] { "calcTotals()", "formatSsn(value, sep)", "addOn()" }, form.docFile.codeNavDocFcns);
                 Assert.Equal(new[] { "box3_1", "box9_9" }, form.docFile.codeNavOrphanBoxes);
@@ -172,7 +161,7 @@ namespace CalcHelper.Tests
                 File.WriteAllText(app.Script, script);
                 Refresh(refresh);
             }
-            Assert.Equal(-1, Box("box1_1").ctrlType);
+            Assert.Equal(-1, app.Box("box1_1").ctrlType);
             Assert.Equal(Color.White.ToArgb(), Pixel("box1_1", false));
             Assert.Equal(new[] { "calcTotals()", "formatSsn(value, sep)" }, form.docFile.codeNavDocFcns);
             Assert.Equal(new[] { "box3_1" }, form.docFile.codeNavOrphanBoxes);

@@ -37,15 +37,10 @@ namespace CalcHelper.Tests
                     : app.Form.ctClient.boxSelClient == boxSelDest.dfRetriever ? "dfRetToolStripMenuItem"
                     : app.Form.ctClient.boxSelClient == boxSelDest.document ? "docBoxSelToolStripMenuItem" : null;
                 if (item != null)
-                    Item(item).PerformClick();
+                    app.Control<ToolStripItem>(item).PerformClick();
             });
             app.Drain();
         }
-
-        private ToolStripItem Item(string name) =>
-            (ToolStripItem)typeof(Form1).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(app.Form);
-
-        private Field Box(string name) => app.Form.pa1.GetFieldArray(0).First(f => f.ref_name == name);
 
         /// <summary>Waits until the messages sent before are handled: a request for another file is refused.</summary>
         private void Sync()
@@ -54,7 +49,7 @@ namespace CalcHelper.Tests
             Assert.Equal("DFRBoxSelFileNack", app.Next().Command);
         }
 
-        private bool Enabled(string item) => app.Ui(() => Item(item).Enabled);
+        private bool Enabled(string item) => app.Ui(() => app.Control<ToolStripItem>(item).Enabled);
 
         [Fact]
         public void ToolRequestsSwitchTheModeAndAreAnsweredAckOrFileNack()
@@ -109,21 +104,21 @@ namespace CalcHelper.Tests
             const string sets = "[[\"box1_6\", \"box1_7\"], [\"box2_4\"]]";
             app.Send("CBCBoxSel");
             Assert.Equal("CBCBoxSelAck", app.Next().Command);
-            RectangleF r = Box("box1_8").sbox;
+            RectangleF r = app.Box("box1_8").sbox;
             Func<int> pixel = () => app.Ui(() => app.Form.pdf1.bMap.GetPixel((int)r.X + 4, (int)r.Bottom - 4).ToArgb());
             try
             {
                 app.Ui(() => typeof(Form1).GetMethod("pictureBox1_MouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(app.Form,
                     new object[] { app.Form.pdf1.pictureBox, new MouseEventArgs(MouseButtons.Left, 1, (int)r.X + 10, (int)r.Y + 10, 0) }));
                 Assert.Equal("BoxSelCBC", app.Next().Command);
-                Assert.True(Box("box1_8").leftBoxSel);
+                Assert.True(app.Box("box1_8").leftBoxSel);
                 app.Send("CBCBoxUnSel", "box1_8,");
                 Sync();
-                Assert.False(Box("box1_8").leftBoxSel);
+                Assert.False(app.Box("box1_8").leftBoxSel);
 
                 app.Send("CBCBoxSets", sets.Replace("\"box2_4\"", "\"box2_4\", \"box1_8\""));
                 Sync();
-                Assert.Equal(0, Box("box1_8").ctrlType);
+                Assert.Equal(0, app.Box("box1_8").ctrlType);
                 Assert.Equal(Color.Silver.ToArgb(), pixel());
             }
             finally
@@ -131,16 +126,16 @@ namespace CalcHelper.Tests
                 app.Send("CBCBoxSets", sets);
                 Sync();
             }
-            Assert.Equal(-1, Box("box1_8").ctrlType);
-            Assert.Equal(0, Box("box1_6").ctrlType);
+            Assert.Equal(-1, app.Box("box1_8").ctrlType);
+            Assert.Equal(0, app.Box("box1_6").ctrlType);
             Assert.Equal(Color.White.ToArgb(), pixel());
         }
 
         [Fact]
         public void UnlockingMessagesReleaseTheDocumentAndSaveDocLightsRefresh()
         {
-            ToolStripItem refresh = Item("refreshBtn");
-            Func<string> icon = () => app.Ui(() => Item("vsCodeIconLbl").ToolTipText);
+            ToolStripItem refresh = app.Control<ToolStripItem>("refreshBtn");
+            Func<string> icon = () => app.Ui(() => app.Control<ToolStripItem>("vsCodeIconLbl").ToolTipText);
             Action lockDoc = () => app.Ui(() =>
             {
                 // What the docLock event does before its warning dialog.
@@ -149,7 +144,7 @@ namespace CalcHelper.Tests
             });
             try
             {
-                app.Ui(() => { Item("docBoxSelToolStripMenuItem").PerformClick(); Item("boxSelToolStripMenuItem").PerformClick(); });
+                app.Ui(() => { app.Control<ToolStripItem>("docBoxSelToolStripMenuItem").PerformClick(); app.Control<ToolStripItem>("boxSelToolStripMenuItem").PerformClick(); });
                 Assert.NotNull(app.Form.toolBelt);
                 lockDoc();
                 Assert.Equal(boxSelDest.off, app.Form.ctClient.boxSelClient);

@@ -5,13 +5,16 @@
 using System;
 using System.Collections.Concurrent;
 using System.IO;
+using System.Linq;
 using System.Net;
 using System.Net.Sockets;
+using System.Reflection;
 using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using CalcHelper;
 using CTNet;
+using FenteRix;
 using Newtonsoft.Json;
 using Xunit;
 
@@ -74,6 +77,19 @@ namespace CalcHelper.Tests
                 }
             }
             catch (IOException) { }
+        }
+
+        /// <summary>A control of the window, by its field name.</summary>
+        public T Control<T>(string name)
+        {
+            return (T)typeof(Form1).GetField(name, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(Form);
+        }
+
+        /// <summary>A box of the first view, by name: boxP_N stands on page P.</summary>
+        public Field Box(string name)
+        {
+            int page = int.Parse(name.Substring(3, name.IndexOf('_') - 3));
+            return Form.pa1.GetFieldArray(page - 1).Single(f => f.ref_name == name);
         }
 
         /// <summary>Sends a message as the editor's extension does; file defaults to the script.</summary>

@@ -48,24 +48,19 @@ namespace CalcHelper.Tests
                 f.boxSel.boxSelFormatsIndex = 2;
                 // Off, then Document and off again: each mode change resets every selection.
                 if (f.ctClient.boxSelClient == boxSelDest.document)
-                    Item("docBoxSelToolStripMenuItem").PerformClick();
+                    app.Control<ToolStripItem>("docBoxSelToolStripMenuItem").PerformClick();
                 else if (f.ctClient.boxSelClient == boxSelDest.boxNumMag)
-                    Item("boxNumMagToolStripMenuItem").PerformClick();
-                Item("docBoxSelToolStripMenuItem").PerformClick();
-                Item("docBoxSelToolStripMenuItem").PerformClick();
+                    app.Control<ToolStripItem>("boxNumMagToolStripMenuItem").PerformClick();
+                app.Control<ToolStripItem>("docBoxSelToolStripMenuItem").PerformClick();
+                app.Control<ToolStripItem>("docBoxSelToolStripMenuItem").PerformClick();
                 vscode.Close();
             });
             app.Drain();
         }
 
-        private ToolStripItem Item(string name) =>
-            (ToolStripItem)typeof(Form1).GetField(name, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(app.Form);
-
-        private Field Box(string name) => app.Form.pa1.GetFieldArray(0).First(f => f.ref_name == name);
-
         private Point At(string box)
         {
-            RectangleF r = Box(box).sbox;
+            RectangleF r = app.Box(box).sbox;
             return new Point((int)(r.X + r.Width / 2), (int)(r.Y + r.Height / 2));
         }
 
@@ -86,7 +81,7 @@ namespace CalcHelper.Tests
 
         private void Click(string box, MouseButtons button = MouseButtons.Left) => Mouse(button, At(box), At(box));
 
-        private void Mode(string item) => app.Ui(() => Item(item).PerformClick());
+        private void Mode(string item) => app.Ui(() => app.Control<ToolStripItem>(item).PerformClick());
 
         private string Clipboard() => app.Ui(() => System.Windows.Forms.Clipboard.GetText());
 
@@ -98,7 +93,7 @@ namespace CalcHelper.Tests
         /// <summary>Whether the dotted or solid selection border is drawn on the box's top edge (black; the box's own outline is coloured).</summary>
         private bool Bordered(string box)
         {
-            RectangleF r = Box(box).sbox;
+            RectangleF r = app.Box(box).sbox;
             return app.Ui(() => Enumerable.Range(2, 16).Any(i =>
                 app.Form.pdf1.bMap.GetPixel((int)r.X + i, (int)r.Y - 1).ToArgb() == Color.Black.ToArgb()));
         }
@@ -112,12 +107,12 @@ namespace CalcHelper.Tests
             Click("box1_1");
             Assert.Equal("BoxSelDOC", app.Next().Command);
             Assert.Equal("box1_1.to_f()", Clipboard());
-            Assert.True(Box("box1_1").leftBoxSel);
+            Assert.True(app.Box("box1_1").leftBoxSel);
             Assert.True(Bordered("box1_1"));
 
             Click("box1_1");
             NothingSent();
-            Assert.False(Box("box1_1").leftBoxSel);
+            Assert.False(app.Box("box1_1").leftBoxSel);
             Assert.False(Bordered("box1_1"));
         }
 
@@ -131,13 +126,13 @@ namespace CalcHelper.Tests
             NothingSent();
             Assert.NotNull(app.Form.toolBelt);
             Assert.Equal(new[] { "box1_1", "box1_2", "box1_3" }, app.Form.boxSel.toolBeltOpWaitBoxes);
-            Assert.True(Box("box1_2").leftBoxSel);
+            Assert.True(app.Box("box1_2").leftBoxSel);
 
             // Closing the Tool Belt drops the boxes waiting there.
             app.Ui(() => app.Form.toolBelt.Close());
             Assert.Null(app.Form.toolBelt);
             Assert.Empty(app.Form.boxSel.toolBeltOpWaitBoxes);
-            Assert.False(Box("box1_1").leftBoxSel || Box("box1_2").leftBoxSel || Box("box1_3").leftBoxSel);
+            Assert.False(app.Box("box1_1").leftBoxSel || app.Box("box1_2").leftBoxSel || app.Box("box1_3").leftBoxSel);
         }
 
         [Fact]
@@ -149,17 +144,17 @@ namespace CalcHelper.Tests
             // Checkbox Control takes uncontrolled checkboxes only; another box is dropped silently.
             Click("box1_1");
             NothingSent();
-            Assert.False(Box("box1_1").leftBoxSel);
+            Assert.False(app.Box("box1_1").leftBoxSel);
             Point cb = At("box1_8");
             Mouse(MouseButtons.Left, new Point(cb.X - 20, cb.Y - 20), new Point(cb.X + 20, At("box1_9").Y));
             CTMessage msg = app.Next();
             Assert.Equal(new[] { "BoxSelCBC", "box1_8", app.Form.ctClient.vscFile }, new[] { msg.Command, msg.Data, msg.FileName });
-            Assert.True(Box("box1_8").leftBoxSel);
+            Assert.True(app.Box("box1_8").leftBoxSel);
 
             app.Send("DFRBoxSel");
             Assert.Equal("CHBoxSelOffCBC", app.Next().Command);
             Assert.Equal("DFRBoxSelAck", app.Next().Command);
-            Assert.False(Box("box1_8").leftBoxSel);
+            Assert.False(app.Box("box1_8").leftBoxSel);
 
             // Dataflow Retriever gets several boxes at once, joined by commas.
             Point from = At("box1_1");
@@ -176,16 +171,16 @@ namespace CalcHelper.Tests
             ToolTip tip = app.Form.boxNumMagToolTip;
 
             Click("box1_1");
-            Assert.True(Box("box1_1").leftBoxSel);
+            Assert.True(app.Box("box1_1").leftBoxSel);
             Click("box1_2");
-            Assert.False(Box("box1_1").leftBoxSel);
-            Assert.True(Box("box1_2").leftBoxSel);
+            Assert.False(app.Box("box1_1").leftBoxSel);
+            Assert.True(app.Box("box1_2").leftBoxSel);
             Assert.Equal("box1_2", app.Ui(() => tip.GetToolTip(app.Form.pdf1.pictureBox)));
             NothingSent();
 
             Mode("boxNumMagToolStripMenuItem");
             Assert.Equal(boxSelDest.off, app.Form.ctClient.boxSelClient);
-            Assert.False(Box("box1_2").leftBoxSel);
+            Assert.False(app.Box("box1_2").leftBoxSel);
         }
 
         [Fact]
@@ -196,19 +191,19 @@ namespace CalcHelper.Tests
             Click("box1_1", MouseButtons.Right);
             Assert.Equal("BoxSelDOC", app.Next().Command);
             Assert.Equal("box1_1", Clipboard());
-            Assert.True(Box("box1_1").rightCalcBoxSel);
-            RectangleF r = Box("box1_1").sbox;
+            Assert.True(app.Box("box1_1").rightCalcBoxSel);
+            RectangleF r = app.Box("box1_1").sbox;
             Assert.Equal(Color.Yellow.ToArgb(), app.Ui(() => app.Form.pdf1.bMap.GetPixel((int)r.Right - 4, (int)r.Bottom - 4).ToArgb()));
 
             Click("box1_2", MouseButtons.Right);
             Assert.Equal("BoxSelDOC", app.Next().Command);
             Assert.Equal("box1_2", Clipboard());
-            Assert.False(Box("box1_1").rightCalcBoxSel);
-            Assert.True(Box("box1_2").rightCalcBoxSel);
+            Assert.False(app.Box("box1_1").rightCalcBoxSel);
+            Assert.True(app.Box("box1_2").rightCalcBoxSel);
 
             Click("box1_2", MouseButtons.Right);
             NothingSent();
-            Assert.False(Box("box1_2").rightCalcBoxSel);
+            Assert.False(app.Box("box1_2").rightCalcBoxSel);
         }
 
         [Fact]
@@ -217,15 +212,15 @@ namespace CalcHelper.Tests
             Click("box1_4", MouseButtons.Right);
             Assert.Equal("GotoCode", app.Next().Command);
             Assert.Equal(@"^\s*box1_4\s*=(?!=).+", Clipboard());
-            Assert.True(Box("box1_4").rightCtrlBoxSel);
+            Assert.True(app.Box("box1_4").rightCtrlBoxSel);
             Assert.True(Bordered("box1_4"));
 
             Click("box1_6", MouseButtons.Right);
             CTMessage msg = app.Next();
             Assert.Equal(new[] { "GotoCodeCloseFind", "ToFirstLine" }, new[] { msg.Command, msg.Data });
             Assert.Equal("box1_6", Clipboard());
-            Assert.False(Box("box1_4").rightCtrlBoxSel);
-            Assert.True(Box("box1_6").rightCtrlBoxSel);
+            Assert.False(app.Box("box1_4").rightCtrlBoxSel);
+            Assert.True(app.Box("box1_6").rightCtrlBoxSel);
 
             // A dataflow box: the pattern finds its StorageManager.setValue call in the script.
             Click("box1_12", MouseButtons.Right);
@@ -237,7 +232,7 @@ namespace CalcHelper.Tests
             try
             {
                 app.Ui(() => app.Form.ProcessDocLock(true));
-                Assert.False(Box("box1_12").rightCtrlBoxSel);
+                Assert.False(app.Box("box1_12").rightCtrlBoxSel);
                 Assert.Null(app.Form.boxSel.rightCtrlBoxSel);
             }
             finally
@@ -255,13 +250,13 @@ namespace CalcHelper.Tests
 
             Click("box1_4", MouseButtons.Right);
             Assert.Equal("GotoCode", app.Next().Command);
-            Assert.False(Box("box1_4").leftBoxSel);
-            Assert.True(Box("box1_4").rightCtrlBoxSel);
+            Assert.False(app.Box("box1_4").leftBoxSel);
+            Assert.True(app.Box("box1_4").rightCtrlBoxSel);
 
             Click("box1_4");
             Assert.Equal("BoxSelDOC", app.Next().Command);
-            Assert.True(Box("box1_4").leftBoxSel);
-            Assert.False(Box("box1_4").rightCtrlBoxSel);
+            Assert.True(app.Box("box1_4").leftBoxSel);
+            Assert.False(app.Box("box1_4").rightCtrlBoxSel);
             Assert.Null(app.Form.boxSel.rightCtrlBoxSel);
 
             Click("box1_11", MouseButtons.Right);
@@ -269,7 +264,7 @@ namespace CalcHelper.Tests
             app.Drain();
             Mode("docBoxSelToolStripMenuItem");
             Assert.Equal(boxSelDest.off, app.Form.ctClient.boxSelClient);
-            Assert.False(Box("box1_4").leftBoxSel || Box("box1_11").rightCtrlBoxSel || Box("box1_1").rightCalcBoxSel);
+            Assert.False(app.Box("box1_4").leftBoxSel || app.Box("box1_11").rightCtrlBoxSel || app.Box("box1_1").rightCalcBoxSel);
         }
     }
 }

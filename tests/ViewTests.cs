@@ -20,14 +20,13 @@ namespace CalcHelper.Tests
 
         public ViewTests(App app) { this.app = app; app.Drain(); }
 
-        private T F<T>(string name) => (T)typeof(Form1).GetField(name, Priv).GetValue(f);
-        private bool On(string item) => app.Ui(() => F<ToolStripItem>(item).Enabled);
-        private string Text(string control) => app.Ui(() => F<object>(control) is Label l ? l.Text : F<ToolStripItem>(control).Text);
+        private bool On(string item) => app.Ui(() => app.Control<ToolStripItem>(item).Enabled);
+        private string Text(string control) => app.Ui(() => app.Control<object>(control) is Label l ? l.Text : app.Control<ToolStripItem>(control).Text);
 
         /// <summary>A user's click: only on an enabled item (Mono's PerformClick ignores Enabled).</summary>
         private void Click(string item) => app.Ui(() =>
         {
-            ToolStripItem i = F<ToolStripItem>(item);
+            ToolStripItem i = app.Control<ToolStripItem>(item);
             Assert.True(i.Enabled, item + " is disabled");
             i.PerformClick();
         });
@@ -39,27 +38,27 @@ namespace CalcHelper.Tests
         {
             MouseEventArgs e = new MouseEventArgs(MouseButtons.Left, 1, (int)(box.sbox.X + box.sbox.Width / 2), (int)(box.sbox.Y + box.sbox.Height / 2), 0);
             foreach (string ev in new[] { "MouseDown", "MouseClick", "MouseUp" })
-                typeof(Form1).GetMethod("pictureBox" + view + "_" + ev, Priv).Invoke(f, new object[] { F<PictureBox>("pictureBox" + view), e });
+                typeof(Form1).GetMethod("pictureBox" + view + "_" + ev, Priv).Invoke(f, new object[] { app.Control<PictureBox>("pictureBox" + view), e });
         });
 
         private static Field Box(PageArray pa, string name) => pa.GetFieldArray(int.Parse(name.Substring(3, 1)) - 1).Find(x => x.ref_name == name);
         private double Scale(PageArray pa, int page = 0) => pa.GetPageScale(page).yScale;
         private Size Pic => app.Ui(() => f.pdf1.pictureBox.Size);
         private boxSelDest Mode => f.ctClient.boxSelClient;
-        private SplitContainer Split => F<SplitContainer>("splitContainer1");
-        private string ModeTip => app.Ui(() => F<ToolStripItem>("boxSelModeDropDwnBtn").ToolTipText);
+        private SplitContainer Split => app.Control<SplitContainer>("splitContainer1");
+        private string ModeTip => app.Ui(() => app.Control<ToolStripItem>("boxSelModeDropDwnBtn").ToolTipText);
 
         public void Dispose()
         {
             app.Ui(() =>
             {
-                if (f.splitScreen) F<ToolStripItem>("singleScrnBtn").PerformClick();
-                if (Mode == boxSelDest.chkBoxCtrl) F<ToolStripItem>("chkBoxCtrlToolStripMenuItem").PerformClick();
-                else if (Mode == boxSelDest.dfRetriever) F<ToolStripItem>("dfRetToolStripMenuItem").PerformClick();
+                if (f.splitScreen) app.Control<ToolStripItem>("singleScrnBtn").PerformClick();
+                if (Mode == boxSelDest.chkBoxCtrl) app.Control<ToolStripItem>("chkBoxCtrlToolStripMenuItem").PerformClick();
+                else if (Mode == boxSelDest.dfRetriever) app.Control<ToolStripItem>("dfRetToolStripMenuItem").PerformClick();
                 else if (Mode != boxSelDest.off) f.ProcessBoxSelMode(boxSelDest.off);
-                if (f.pdf1.pageNav != Pdf.pageNavMode.boxedpages) F<ToolStripItem>("boxedPageToolStripMenuItem").PerformClick();
-                F<ToolStripItem>("firstPageBtn").PerformClick();
-                if (F<ToolStripItem>("zoomResetBtn").Enabled) F<ToolStripItem>("zoomResetBtn").PerformClick();
+                if (f.pdf1.pageNav != Pdf.pageNavMode.boxedpages) app.Control<ToolStripItem>("boxedPageToolStripMenuItem").PerformClick();
+                app.Control<ToolStripItem>("firstPageBtn").PerformClick();
+                if (app.Control<ToolStripItem>("zoomResetBtn").Enabled) app.Control<ToolStripItem>("zoomResetBtn").PerformClick();
             });
             app.Drain();
         }
@@ -128,11 +127,11 @@ namespace CalcHelper.Tests
             onlyCode39.AddBoxPage("code39", 1);
             app.Ui(() =>
             {
-                foreach (string i in items) F<ToolStripItem>(i).Enabled = false;
+                foreach (string i in items) app.Control<ToolStripItem>(i).Enabled = false;
                 f.EnablePageNavMenuItems("pdf1", ref onlyCode39);
-                foreach (string i in items) Assert.Equal(i == "code39ToolStripMenuItem", F<ToolStripItem>(i).Enabled);
+                foreach (string i in items) Assert.Equal(i == "code39ToolStripMenuItem", app.Control<ToolStripItem>(i).Enabled);
                 f.EnablePageNavMenuItems("pdf1", ref f.pa1);  // the sample has every kind
-                foreach (string i in items) Assert.True(F<ToolStripItem>(i).Enabled, i);
+                foreach (string i in items) Assert.True(app.Control<ToolStripItem>(i).Enabled, i);
             });
         }
 
@@ -305,7 +304,7 @@ namespace CalcHelper.Tests
             Assert.True(app.Ui(() => f.boxNumMagToolTip.Active));
             ClickBox(1, Box(f.pa1, "box1_1"));
             ClickBox(1, Box(f.pa1, "box1_2"));
-            Assert.Equal("box1_2", app.Ui(() => f.boxNumMagToolTip.GetToolTip(F<PictureBox>("pictureBox1"))));
+            Assert.Equal("box1_2", app.Ui(() => f.boxNumMagToolTip.GetToolTip(app.Control<PictureBox>("pictureBox1"))));
             Assert.True(!Box(f.pa1, "box1_1").leftBoxSel && Box(f.pa1, "box1_2").leftBoxSel);
 
             Click("boxNumMagToolStripMenuItem");
