@@ -4,6 +4,7 @@
 // holds one connected window, shared by every test in the "app" collection.
 using System;
 using System.Collections.Concurrent;
+using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -92,6 +93,51 @@ namespace CalcHelper.Tests
             return Form.pa1.GetFieldArray(page - 1).Single(f => f.ref_name == name);
         }
 
+        /// <summary>
+        /// A window with the editor's caption, which CTClient.SetVscodeFocus looks for before it sends
+        /// (without one it shows a message box): the folder cut at its last '\\', on Linux the whole path.
+        /// </summary>
+        public Form ShowEditorWindow()
+        {
+            return Ui(() =>
+            {
+                string folder = Form1.vscFileInfo.workFolderTmp;
+                Form vscode = new Form
+                {
+                    Text = string.Format("{0} - {1} - Visual Studio Code", Form1.vscFileInfo.workFileTmp,
+                                         folder.Substring(folder.LastIndexOf('\\') + 1)),
+                    ShowInTaskbar = false, StartPosition = FormStartPosition.Manual,
+                    Location = new Point(0, 0), Size = new Size(150, 60)
+                };
+                vscode.Show();
+                return vscode;
+            });
+        }
+
+        /// <summary>The middle of a box of the first view, in the picture's pixels.</summary>
+        public Point At(string box)
+        {
+            RectangleF r = Box(box).sbox;
+            return new Point((int)(r.X + r.Width / 2), (int)(r.Y + r.Height / 2));
+        }
+
+        /// <summary>A press at from and a release at to: pictureBox1's handlers in the order WinForms raises them.</summary>
+        public void Mouse(MouseButtons button, Point from, Point to)
+        {
+            Action<string, Point> raise = (name, p) => typeof(Form1).GetMethod("pictureBox1_" + name, BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(Form, new object[] { Form.pdf1.pictureBox, new MouseEventArgs(button, 1, p.X, p.Y, 0) });
+            Ui(() =>
+            {
+                raise("MouseDown", from);
+                if (to != from)
+                    raise("MouseMove", to);
+                raise("MouseClick", to);
+                raise("MouseUp", to);
+            });
+        }
+
+        public void Click(string box, MouseButtons button = MouseButtons.Left) => Mouse(button, At(box), At(box));
+
         /// <summary>Sends a message as the editor's extension does; file defaults to the script.</summary>
         public void Send(string command, string data = "", string file = null)
         {
@@ -121,6 +167,11 @@ namespace CalcHelper.Tests
         /// <summary>Runs on the UI thread; fails instead of hanging when a dialog blocks it.</summary>
         public void Ui(Action action)
         {
+            if (Thread.CurrentThread == ui)
+            {
+                action();
+                return;
+            }
             Exception error = null;
             IAsyncResult done = Form.BeginInvoke((Action)(() =>
             {

@@ -22,19 +22,7 @@ namespace CalcHelper.Tests
         public SelectionTests(App app)
         {
             this.app = app;
-            app.Ui(() =>
-            {
-                // The caption SetVscodeFocus builds: the folder cut at its last '\\' (on Linux the whole path).
-                string folder = Form1.vscFileInfo.workFolderTmp;
-                vscode = new Form
-                {
-                    Text = string.Format("{0} - {1} - Visual Studio Code", Form1.vscFileInfo.workFileTmp,
-                                         folder.Substring(folder.LastIndexOf('\\') + 1)),
-                    ShowInTaskbar = false, StartPosition = FormStartPosition.Manual,
-                    Location = new Point(0, 0), Size = new Size(150, 60)
-                };
-                vscode.Show();
-            });
+            vscode = app.ShowEditorWindow();
             app.Drain();
         }
 
@@ -57,29 +45,6 @@ namespace CalcHelper.Tests
             });
             app.Drain();
         }
-
-        private Point At(string box)
-        {
-            RectangleF r = app.Box(box).sbox;
-            return new Point((int)(r.X + r.Width / 2), (int)(r.Y + r.Height / 2));
-        }
-
-        /// <summary>A press at from and a release at to: pictureBox1's handlers in the order WinForms raises them.</summary>
-        private void Mouse(MouseButtons button, Point from, Point to)
-        {
-            Action<string, Point> raise = (name, p) => typeof(Form1).GetMethod("pictureBox1_" + name, BindingFlags.NonPublic | BindingFlags.Instance)
-                .Invoke(app.Form, new object[] { app.Form.pdf1.pictureBox, new MouseEventArgs(button, 1, p.X, p.Y, 0) });
-            app.Ui(() =>
-            {
-                raise("MouseDown", from);
-                if (to != from)
-                    raise("MouseMove", to);
-                raise("MouseClick", to);
-                raise("MouseUp", to);
-            });
-        }
-
-        private void Click(string box, MouseButtons button = MouseButtons.Left) => Mouse(button, At(box), At(box));
 
         private void Mode(string item) => app.Ui(() => app.Control<ToolStripItem>(item).PerformClick());
 
@@ -104,13 +69,13 @@ namespace CalcHelper.Tests
             Mode("docBoxSelToolStripMenuItem");
             app.Form.boxSel.boxSelFormatsIndex = 0;
 
-            Click("box1_1");
+            app.Click("box1_1");
             Assert.Equal("BoxSelDOC", app.Next().Command);
             Assert.Equal("box1_1.to_f()", Clipboard());
             Assert.True(app.Box("box1_1").leftBoxSel);
             Assert.True(Bordered("box1_1"));
 
-            Click("box1_1");
+            app.Click("box1_1");
             NothingSent();
             Assert.False(app.Box("box1_1").leftBoxSel);
             Assert.False(Bordered("box1_1"));
@@ -120,9 +85,9 @@ namespace CalcHelper.Tests
         public void SeveralBoxesLassoedInDocumentModeWaitInTheToolBelt()
         {
             Mode("docBoxSelToolStripMenuItem");
-            Point from = At("box1_1"), to = At("box1_3");
+            Point from = app.At("box1_1"), to = app.At("box1_3");
 
-            Mouse(MouseButtons.Left, new Point(from.X - 30, from.Y - 5), to);
+            app.Mouse(MouseButtons.Left, new Point(from.X - 30, from.Y - 5), to);
             NothingSent();
             Assert.NotNull(app.Form.toolBelt);
             Assert.Equal(new[] { "box1_1", "box1_2", "box1_3" }, app.Form.boxSel.toolBeltOpWaitBoxes);
@@ -142,11 +107,11 @@ namespace CalcHelper.Tests
             Assert.Equal("CBCBoxSelAck", app.Next().Command);
 
             // Checkbox Control takes uncontrolled checkboxes only; another box is dropped silently.
-            Click("box1_1");
+            app.Click("box1_1");
             NothingSent();
             Assert.False(app.Box("box1_1").leftBoxSel);
-            Point cb = At("box1_8");
-            Mouse(MouseButtons.Left, new Point(cb.X - 20, cb.Y - 20), new Point(cb.X + 20, At("box1_9").Y));
+            Point cb = app.At("box1_8");
+            app.Mouse(MouseButtons.Left, new Point(cb.X - 20, cb.Y - 20), new Point(cb.X + 20, app.At("box1_9").Y));
             CTMessage msg = app.Next();
             Assert.Equal(new[] { "BoxSelCBC", "box1_8", app.Form.ctClient.vscFile }, new[] { msg.Command, msg.Data, msg.FileName });
             Assert.True(app.Box("box1_8").leftBoxSel);
@@ -157,8 +122,8 @@ namespace CalcHelper.Tests
             Assert.False(app.Box("box1_8").leftBoxSel);
 
             // Dataflow Retriever gets several boxes at once, joined by commas.
-            Point from = At("box1_1");
-            Mouse(MouseButtons.Left, new Point(from.X - 30, from.Y - 5), At("box1_3"));
+            Point from = app.At("box1_1");
+            app.Mouse(MouseButtons.Left, new Point(from.X - 30, from.Y - 5), app.At("box1_3"));
             msg = app.Next();
             Assert.Equal(new[] { "BoxSelDFR", "box1_1,box1_2,box1_3" }, new[] { msg.Command, msg.Data });
             Assert.Null(app.Form.toolBelt);
@@ -170,9 +135,9 @@ namespace CalcHelper.Tests
             Mode("boxNumMagToolStripMenuItem");
             ToolTip tip = app.Form.boxNumMagToolTip;
 
-            Click("box1_1");
+            app.Click("box1_1");
             Assert.True(app.Box("box1_1").leftBoxSel);
-            Click("box1_2");
+            app.Click("box1_2");
             Assert.False(app.Box("box1_1").leftBoxSel);
             Assert.True(app.Box("box1_2").leftBoxSel);
             Assert.Equal("box1_2", app.Ui(() => tip.GetToolTip(app.Form.pdf1.pictureBox)));
@@ -188,20 +153,20 @@ namespace CalcHelper.Tests
         {
             Mode("docBoxSelToolStripMenuItem");
 
-            Click("box1_1", MouseButtons.Right);
+            app.Click("box1_1", MouseButtons.Right);
             Assert.Equal("BoxSelDOC", app.Next().Command);
             Assert.Equal("box1_1", Clipboard());
             Assert.True(app.Box("box1_1").rightCalcBoxSel);
             RectangleF r = app.Box("box1_1").sbox;
             Assert.Equal(Color.Yellow.ToArgb(), app.Ui(() => app.Form.pdf1.bMap.GetPixel((int)r.Right - 4, (int)r.Bottom - 4).ToArgb()));
 
-            Click("box1_2", MouseButtons.Right);
+            app.Click("box1_2", MouseButtons.Right);
             Assert.Equal("BoxSelDOC", app.Next().Command);
             Assert.Equal("box1_2", Clipboard());
             Assert.False(app.Box("box1_1").rightCalcBoxSel);
             Assert.True(app.Box("box1_2").rightCalcBoxSel);
 
-            Click("box1_2", MouseButtons.Right);
+            app.Click("box1_2", MouseButtons.Right);
             NothingSent();
             Assert.False(app.Box("box1_2").rightCalcBoxSel);
         }
@@ -209,13 +174,13 @@ namespace CalcHelper.Tests
         [Fact]
         public void RightClickOnAControlBoxGoesToItsCode()
         {
-            Click("box1_4", MouseButtons.Right);
+            app.Click("box1_4", MouseButtons.Right);
             Assert.Equal("GotoCode", app.Next().Command);
             Assert.Equal(@"^\s*box1_4\s*=(?!=).+", Clipboard());
             Assert.True(app.Box("box1_4").rightCtrlBoxSel);
             Assert.True(Bordered("box1_4"));
 
-            Click("box1_6", MouseButtons.Right);
+            app.Click("box1_6", MouseButtons.Right);
             CTMessage msg = app.Next();
             Assert.Equal(new[] { "GotoCodeCloseFind", "ToFirstLine" }, new[] { msg.Command, msg.Data });
             Assert.Equal("box1_6", Clipboard());
@@ -223,7 +188,7 @@ namespace CalcHelper.Tests
             Assert.True(app.Box("box1_6").rightCtrlBoxSel);
 
             // A dataflow box: the pattern finds its StorageManager.setValue call in the script.
-            Click("box1_12", MouseButtons.Right);
+            app.Click("box1_12", MouseButtons.Right);
             Assert.Equal("GotoCode", app.Next().Command);
             Match found = Regex.Match(System.IO.File.ReadAllText(app.Script), Clipboard());
             Assert.Contains("\"box1_12\"", found.Value);
@@ -245,22 +210,22 @@ namespace CalcHelper.Tests
         public void LeftAndControlSelectionsOfABoxReplaceEachOtherAndAModeChangeClearsAll()
         {
             Mode("docBoxSelToolStripMenuItem");
-            Click("box1_4");
+            app.Click("box1_4");
             Assert.Equal("BoxSelDOC", app.Next().Command);
 
-            Click("box1_4", MouseButtons.Right);
+            app.Click("box1_4", MouseButtons.Right);
             Assert.Equal("GotoCode", app.Next().Command);
             Assert.False(app.Box("box1_4").leftBoxSel);
             Assert.True(app.Box("box1_4").rightCtrlBoxSel);
 
-            Click("box1_4");
+            app.Click("box1_4");
             Assert.Equal("BoxSelDOC", app.Next().Command);
             Assert.True(app.Box("box1_4").leftBoxSel);
             Assert.False(app.Box("box1_4").rightCtrlBoxSel);
             Assert.Null(app.Form.boxSel.rightCtrlBoxSel);
 
-            Click("box1_11", MouseButtons.Right);
-            Click("box1_1", MouseButtons.Right);
+            app.Click("box1_11", MouseButtons.Right);
+            app.Click("box1_1", MouseButtons.Right);
             app.Drain();
             Mode("docBoxSelToolStripMenuItem");
             Assert.Equal(boxSelDest.off, app.Form.ctClient.boxSelClient);

@@ -361,7 +361,7 @@ namespace CTNet{
             if (foundAVar)
             {
                 SetVscodeFocus();
-                SendKeys.Send(keySel);
+                WinUtils.SendKeys(keySel);
             }
         }
 

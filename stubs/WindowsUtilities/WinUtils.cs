@@ -3,9 +3,12 @@
 // window manager, so it does the same on this X display through libX11: it lists the top-level
 // windows (the window manager's _NET_CLIENT_LIST, or the root window's children when there is no
 // window manager), matches their titles (_NET_WM_NAME, else WM_NAME), and raises and focuses one.
+// It also types keys into the focused window (SendKeys), which Mono's SendKeys can't do for
+// another program's window.
 using System;
 using System.Collections.Generic;
 using System.Runtime.InteropServices;
+using System.Text.RegularExpressions;
 
 namespace WindowsUtilities
 {
@@ -34,6 +37,15 @@ namespace WindowsUtilities
         private static extern int XSetInputFocus(IntPtr display, IntPtr w, int revertTo, IntPtr time);
         [DllImport("libX11")]
         private static extern int XFlush(IntPtr display);
+
+        [DllImport("libXtst.so.6")]
+        private static extern int XTestFakeKeyEvent(IntPtr display, uint keycode, bool isPress, UIntPtr delay);
+        [DllImport("libX11")]
+        private static extern uint XKeysymToKeycode(IntPtr display, IntPtr keysym);
+        [DllImport("libX11")]
+        private static extern IntPtr XKeycodeToKeysym(IntPtr display, uint keycode, int index);
+        [DllImport("libX11")]
+        private static extern IntPtr XStringToKeysym(string name);
 
         private const int AnyPropertyType = 0;
         private const int RevertToParent = 2;
@@ -84,6 +96,39 @@ namespace WindowsUtilities
 
             XRaiseWindow(display, hWnd);
             XSetInputFocus(display, hWnd, RevertToParent, IntPtr.Zero);
+            XFlush(display);
+            XCloseDisplay(display);
+        }
+
+        /// <summary>
+        /// Types keys written as SendKeys writes single characters ("{(}", "{$}{{}", or a plain
+        /// letter) into the window that has the input focus, through XTest, as SendKeys does on
+        /// Windows. Only characters of the keyboard's layout (keysym = Latin-1 code) are typed.
+        /// </summary>
+        public static void SendKeys(string keys)
+        {
+            IntPtr display = XOpenDisplay(IntPtr.Zero);
+            if (display == IntPtr.Zero)
+                return;
+
+            uint shift = XKeysymToKeycode(display, XStringToKeysym("Shift_L"));
+            foreach (char c in Regex.Replace(keys, @"\{(.)\}", "$1"))
+            {
+                // The first key that has the character unshifted (level 0) or shifted (level 1).
+                for (uint code = 8; code < 256; code++)
+                {
+                    bool shifted = XKeycodeToKeysym(display, code, 0) != (IntPtr)c;
+                    if (shifted && XKeycodeToKeysym(display, code, 1) != (IntPtr)c)
+                        continue;
+                    if (shifted)
+                        XTestFakeKeyEvent(display, shift, true, UIntPtr.Zero);
+                    XTestFakeKeyEvent(display, code, true, UIntPtr.Zero);
+                    XTestFakeKeyEvent(display, code, false, UIntPtr.Zero);
+                    if (shifted)
+                        XTestFakeKeyEvent(display, shift, false, UIntPtr.Zero);
+                    break;
+                }
+            }
             XFlush(display);
             XCloseDisplay(display);
         }
