@@ -145,12 +145,11 @@ namespace CalcHelper.Tests
         public void RefreshRestylesTheBoxesAndCodeNavigationAfterASave()
         {
             Form1 form = app.Form;
-            ToolStripButton refresh = app.Control<ToolStripButton>("refreshBtn");
             string script = File.ReadAllText(app.Script);
             try
             {
                 File.AppendAllText(app.Script, "\nbox1_1 = box9_9;\nfunction addOn() {\n}\n");
-                Refresh(refresh);
+                app.Refresh();
                 Assert.Equal(3, app.Box("box1_1").ctrlType);
                 Assert.Equal(Color.GreenYellow.ToArgb(), Pixel("box1_1", false));
                 Assert.Equal(new[] { "calcTotals()", "formatSsn(value, sep)", "addOn()" }, form.docFile.codeNavDocFcns);
@@ -159,23 +158,12 @@ namespace CalcHelper.Tests
             finally
             {
                 File.WriteAllText(app.Script, script);
-                Refresh(refresh);
+                app.Refresh();
             }
             Assert.Equal(-1, app.Box("box1_1").ctrlType);
             Assert.Equal(Color.White.ToArgb(), Pixel("box1_1", false));
             Assert.Equal(new[] { "calcTotals()", "formatSsn(value, sep)" }, form.docFile.codeNavDocFcns);
             Assert.Equal(new[] { "box3_1" }, form.docFile.codeNavOrphanBoxes);
-        }
-
-        /// <summary>The editor saves the script, lighting Refresh, and the user clicks it.</summary>
-        private void Refresh(ToolStripButton refresh)
-        {
-            app.Ui(() => refresh.PerformClick());       // in case a save left it lit
-            Assert.False(app.Ui(() => refresh.Enabled));
-            app.Send("SaveDoc");
-            app.Wait(() => app.Ui(() => refresh.Enabled), "Refresh to light after SaveDoc");
-            app.Ui(() => refresh.PerformClick());
-            Assert.False(app.Ui(() => refresh.Enabled));
         }
     }
 }

@@ -150,6 +150,18 @@ namespace CalcHelper.Tests
             }
         }
 
+        /// <summary>The editor saves the script, lighting Refresh, and the user clicks it.</summary>
+        public void Refresh()
+        {
+            ToolStripButton refresh = Control<ToolStripButton>("refreshBtn");
+            Ui(() => refresh.PerformClick());       // in case a save left it lit
+            Assert.False(Ui(() => refresh.Enabled));
+            Send("SaveDoc");
+            Wait(() => Ui(() => refresh.Enabled), "Refresh to light after SaveDoc");
+            Ui(() => refresh.PerformClick());
+            Assert.False(Ui(() => refresh.Enabled));
+        }
+
         /// <summary>The next message from Calc Helper; fails after 10 s.</summary>
         public CTMessage Next()
         {

@@ -299,6 +299,25 @@ namespace CalcHelper.Tests
             Assert.Equal("// ***** Posting Stuff *****", ClickItem("comMarkerList", 4, "GotoCodeCloseFind"));
             // A box name is searched for without closing the find widget.
             Assert.Equal("box3_1", ClickItem("orphanBoxList", 0, "GotoCode"));
+
+            // A save that only swaps the two functions reorders the list's rows and their targets.
+            string script = File.ReadAllText(app.Script);
+            int calc = script.IndexOf("function calcTotals"), ssn = script.IndexOf("function formatSsn"),
+                end = script.IndexOf("// ***** Posting Stuff");
+            try
+            {
+                File.WriteAllText(app.Script, script.Substring(0, calc) + script.Substring(ssn, end - ssn) +
+                                              script.Substring(calc, ssn - calc) + script.Substring(end));
+                app.Refresh();
+                app.Drain();
+                Assert.Equal(new[] { "formatSsn(value, sep)", "calcTotals()" }, Items("docFcnList"));
+                Assert.Equal("function formatSsn", ClickItem("docFcnList", 0, "GotoCodeCloseFind"));
+            }
+            finally
+            {
+                File.WriteAllText(app.Script, script);
+                app.Refresh();
+            }
         }
 
         [Fact]

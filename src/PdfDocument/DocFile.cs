@@ -400,13 +400,9 @@ namespace PdfDocument
         /// </summary>
         public void SetCodeNavLists()
         {
-            List<string> diffStrings = new List<string>();
-            // Except compares as sets, so a change that only reorders items or changes how often
-            // one repeats does not trigger a rebuild.
-            List<string> diff1 = docFunctions.Except(docStateFunctions).ToList();
-            List<string> diff2 = diffStrings = docStateFunctions.Except(docFunctions).ToList();
-
-            if (diff1.Count > 0 || diff2.Count > 0)
+            // Compared in order, so a change that only reorders items or changes how often one
+            // repeats rebuilds the list too, keeping its rows in step with the items they go to.
+            if (!docFunctions.SequenceEqual(docStateFunctions))
             {
                 if (tb != null)
                 {
@@ -430,10 +426,7 @@ namespace PdfDocument
                 }
             }
 
-            List<string> diff3 = comMarkers.Except(comStateMarkers).ToList();
-            List<string> diff4 = diffStrings = comStateMarkers.Except(comMarkers).ToList();
-
-            if (diff3.Count > 0 || diff4.Count > 0)
+            if (!comMarkers.SequenceEqual(comStateMarkers))
             {
                 if (tb != null)
                 {
@@ -452,10 +445,7 @@ namespace PdfDocument
                 }
             }
 
-            List<string> diff5 = orphanBoxes.Except(orphanStateBoxes).ToList();
-            List<string> diff6 = diffStrings = orphanStateBoxes.Except(orphanBoxes).ToList();
-
-            if (diff5.Count > 0 || diff6.Count > 0)
+            if (!orphanBoxes.SequenceEqual(orphanStateBoxes))
             {
                 if (tb != null)
                 {
