@@ -395,7 +395,7 @@ namespace PdfDocument
         }
 
         /// <summary>
-        /// Rebuilds each navigation list only when the set of items differs from the last shown
+        /// Rebuilds each navigation list when its items or their order differ from the last shown
         /// state.
         /// </summary>
         public void SetCodeNavLists()
