@@ -4,9 +4,7 @@ using System;
 using System.Drawing;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
-using FenteRix;
 using PdfDocument;
 using Xunit;
 

@@ -5,11 +5,9 @@
 using System;
 using System.Drawing;
 using System.IO;
-using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using CTNet;
-using FenteRix;
 using PdfDocument;
 using Xunit;
 
