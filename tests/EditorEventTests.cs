@@ -5,7 +5,6 @@
 using System;
 using System.Drawing;
 using System.IO;
-using System.Reflection;
 using System.Windows.Forms;
 using CTNet;
 using PdfDocument;
@@ -106,8 +105,7 @@ namespace CalcHelper.Tests
             Func<int> pixel = () => app.Ui(() => app.Form.pdf1.bMap.GetPixel((int)r.X + 4, (int)r.Bottom - 4).ToArgb());
             try
             {
-                app.Ui(() => typeof(Form1).GetMethod("pictureBox1_MouseClick", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(app.Form,
-                    new object[] { app.Form.pdf1.pictureBox, new MouseEventArgs(MouseButtons.Left, 1, (int)r.X + 10, (int)r.Y + 10, 0) }));
+                app.Click("box1_8");
                 Assert.Equal("BoxSelCBC", app.Next().Command);
                 Assert.True(app.Box("box1_8").leftBoxSel);
                 app.Send("CBCBoxUnSel", "box1_8,");
