@@ -68,6 +68,24 @@ namespace CalcHelper.Tests
             Assert.Equal("DFRBoxSelAck", app.Next().Command);
             Assert.Equal(boxSelDest.dfRetriever, app.Form.ctClient.boxSelClient);
             Assert.Equal(Pdf.pageNavMode.boxedpages, app.Form.pdf1.pageNav);
+
+            // A script in a folder named with letters outside ASCII: its path crosses the socket
+            // intact both ways. A request naming no file is skipped, and the next one is answered.
+            string script = app.Form.ctClient.vscFile;
+            try
+            {
+                app.Form.ctClient.vscFile = Path.Combine(app.Folder, "café", "abcd1234.js");
+                app.Send("DFRBoxSel", "", app.Form.ctClient.vscFile);
+                Assert.Equal("DFRBoxSelAck", app.Next().Command);
+                app.Send("DFRBoxSel", "", "");
+                app.Send("DFRBoxSel", "", other);
+                msg = app.Next();
+                Assert.Equal(new[] { "DFRBoxSelFileNack", app.Form.ctClient.vscFile }, new[] { msg.Command, msg.FileName });
+            }
+            finally
+            {
+                app.Form.ctClient.vscFile = script;
+            }
         }
 
         [Fact]

@@ -70,7 +70,7 @@ namespace CalcHelper.Tests
                 while (true)
                 {
                     CTMessage msg = JsonConvert.DeserializeObject<CTMessage>(
-                        Encoding.ASCII.GetString(reader.ReadBytes(reader.ReadInt32())));
+                        Encoding.UTF8.GetString(reader.ReadBytes(reader.ReadInt32())));
                     if (msg.Command == "Connect")
                         Send("ConnectAck");
                     else
@@ -142,7 +142,7 @@ namespace CalcHelper.Tests
         public void Send(string command, string data = "", string file = null)
         {
             CTMessage msg = new CTMessage { Id = "VSC", Command = command, FileName = file ?? Script, Data = data };
-            byte[] body = Encoding.ASCII.GetBytes(JsonConvert.SerializeObject(msg));
+            byte[] body = Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(msg));
             lock (listener)
             {
                 stream.Write(BitConverter.GetBytes(body.Length), 0, 4);

@@ -3,10 +3,14 @@
 using System;
 using System.Drawing;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
+using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using CTNet;
+using Newtonsoft.Json;
 using Xunit;
 
 namespace CalcHelper.Tests
@@ -97,6 +101,44 @@ namespace CalcHelper.Tests
             Assert.Equal("Connected To Vscode File", app.Ui(() => icon.ToolTipText));
             Assert.Equal(Path.GetFullPath(app.Script).ToLower(), form.ctClient.vscFile);
             Assert.Equal(Path.Combine(app.Folder, "ABCD1234.zip"), form.ctClient.zipFile);
+
+            // StartClient again, as on a reconnect: it waits for its own connection, not for the
+            // signals the first left set, so its Connect reaches the editor. The shared window's
+            // socket is put back afterwards.
+            FieldInfo socket = Member(typeof(CTClient), "client"), portFile = Member(typeof(CTClient), "portFile");
+            object running = socket.GetValue(null), runningPort = portFile.GetValue(null);
+            TcpListener editor = new TcpListener(IPAddress.Loopback, 0);
+            editor.Start();
+            VSCFileInfo info = new VSCFileInfo();
+            info.VerifyFileInfo(app.Script);
+            info.portFileTmp = Path.Combine(app.Folder, "second.calctools");
+            File.WriteAllText(info.portFileTmp, ((IPEndPoint)editor.LocalEndpoint).Port.ToString());
+            CTClient second = new CTClient(info);
+            ctEvent? result = null;
+            second.CtClientEvent += (s, e) => result = e.eventType;
+            try
+            {
+                new Thread(second.StartClient) { IsBackground = true }.Start();
+                using (TcpClient peer = editor.AcceptTcpClient())
+                {
+                    NetworkStream stream = peer.GetStream();
+                    stream.ReadTimeout = 10000;
+                    BinaryReader reader = new BinaryReader(stream);
+                    Assert.Equal("Connect", JsonConvert.DeserializeObject<CTMessage>(Encoding.UTF8.GetString(reader.ReadBytes(reader.ReadInt32()))).Command);
+                    byte[] ack = Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(new CTMessage { Id = "VSC", Command = "ConnectAck" }));
+                    stream.Write(BitConverter.GetBytes(ack.Length), 0, 4);
+                    stream.Write(ack, 0, ack.Length);
+                    app.Wait(() => result != null, "the second handshake");
+                    Assert.Equal(ctEvent.connected, result);
+                }
+            }
+            finally
+            {
+                ((Socket)socket.GetValue(null)).Close();
+                socket.SetValue(null, running);
+                portFile.SetValue(null, runningPort);
+                editor.Stop();
+            }
         }
 
         [Fact]

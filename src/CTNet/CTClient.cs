@@ -170,6 +170,12 @@ namespace CTNet{
                 client = new Socket(ipAddress.AddressFamily,
                     SocketType.Stream, ProtocolType.Tcp);
 
+                // Signals left set by an earlier StartClient are cleared, so the waits below are
+                // for this connection.
+                connectDone.Reset();
+                sendMsgDone.Reset();
+                connException = false;
+
                 // Connect to the remote endpoint.  
                 client.BeginConnect(remoteEP,
                     new AsyncCallback(ConnectCallback), client);
@@ -186,8 +192,7 @@ namespace CTNet{
                     return;
                 }
 
-                // sendMsgDone is set by any completed send and never reset here, so on a second
-                // StartClient the wait below can succeed without this send finishing.
+                // sendMsgDone is set by any completed send; Connect is the first on this socket.
                 SendConnectMsg();
 
                 if(!sendMsgDone.WaitOne(10000))
@@ -408,7 +413,7 @@ namespace CTNet{
         }
 
         /// <summary>
-        /// Frames each message as a 4-byte native-endian length followed by ASCII JSON, the layout
+        /// Frames each message as a 4-byte native-endian length followed by UTF-8 JSON, the layout
         /// InitAsyncReadCallback expects. Id is always stamped "CH" to identify this side. Silently
         /// drops the message when not connected.
         /// </summary>
@@ -418,9 +423,8 @@ namespace CTNet{
             {
                 msg.Id = "CH";
                 string command = JsonConvert.SerializeObject(msg);
-                // data.Length counts ASCII bytes, which equals the JSON character count because
-                // ASCII is one byte per character.
-                byte[] data = Encoding.ASCII.GetBytes(command);
+                // data.Length counts the UTF-8 bytes, which the length prefix gives.
+                byte[] data = Encoding.UTF8.GetBytes(command);
                 byte[] len = BitConverter.GetBytes(data.Length);
                 byte[] toSend = new byte[data.Length + len.Length];
                 len.CopyTo(toSend, 0);
@@ -560,14 +564,23 @@ namespace CTNet{
         
         /// <summary>
         /// Accumulates one message body across as many receives as needed, then deserializes it,
-        /// dispatches it and rearms ReceiveAsync for the next length header. Nothing here catches
-        /// exceptions, so a failed EndReceive or bad JSON escapes on the callback thread.
+        /// dispatches it and rearms ReceiveAsync for the next length header. A failed receive ends
+        /// the read loop; a message that cannot be read or handled is skipped.
         /// </summary>
         public void AsyncReadCallback(IAsyncResult ar)
         {
             StateObject state = ar.AsyncState as StateObject;
             Socket client = state.workSocket;
-            int bytesRead = client.EndReceive(ar);
+            int bytesRead;
+            try
+            {
+                bytesRead = client.EndReceive(ar);
+            }
+            catch (Exception e)
+            {
+                Console.WriteLine(e.ToString());
+                return;
+            }
 
             // Zero bytes means the peer closed the socket; returning without rearming stops the
             // read loop.
@@ -591,14 +604,21 @@ namespace CTNet{
             }
 
             state.BufStream.Position = 0;
-            // ASCII matches the sending side; any non-ASCII character in the JSON decodes as '?'.
-            string strBuf = Encoding.ASCII.GetString(state.BufStream.ToArray());
+            // UTF-8 matches the sending side.
+            string strBuf = Encoding.UTF8.GetString(state.BufStream.ToArray());
             state.BufStream.Close();
-            state.message = JsonConvert.DeserializeObject<CTMessage>(strBuf);
+            try
+            {
+                state.message = JsonConvert.DeserializeObject<CTMessage>(strBuf);
 
-            // ProcessMessage and its event handlers run on this socket callback thread, so
-            // handlers touching Windows Forms controls must marshal to the UI thread themselves.
-            ProcessMessage(client, state.message);
+                // ProcessMessage and its event handlers run on this socket callback thread, so
+                // handlers touching Windows Forms controls must marshal to the UI thread themselves.
+                ProcessMessage(client, state.message);
+            }
+            catch (Exception e)
+            {
+                Console.WriteLine(e.ToString());
+            }
 
             // Reset before rearming so StartClient's wait for the ConnectAck is not satisfied by a
             // later unrelated message; once the ack has come, its signal is kept for StartClient.

@@ -74,7 +74,7 @@ namespace CalcToolServer
             TcpClient client = listener.AcceptTcpClient();
             stream = client.GetStream();
 
-            // Frames as CTClient.SendAsync writes them: 4-byte little-endian length, then ASCII JSON.
+            // Frames as CTClient.SendAsync writes them: 4-byte little-endian length, then UTF-8 JSON.
             BinaryReader reader = new BinaryReader(stream);
             while (true)
             {
@@ -87,7 +87,7 @@ namespace CalcToolServer
                 {
                     break;
                 }
-                string json = Encoding.ASCII.GetString(body);
+                string json = Encoding.UTF8.GetString(body);
                 Console.WriteLine("<- " + json);
                 CTMessage msg = JsonConvert.DeserializeObject<CTMessage>(json);
                 if (msg.Command == "Connect")
@@ -135,7 +135,7 @@ namespace CalcToolServer
         private static void Send(CTMessage msg)
         {
             string json = JsonConvert.SerializeObject(msg);
-            byte[] body = Encoding.ASCII.GetBytes(json);
+            byte[] body = Encoding.UTF8.GetBytes(json);
             byte[] frame = new byte[4 + body.Length];
             frame[0] = (byte)body.Length;
             frame[1] = (byte)(body.Length >> 8);
