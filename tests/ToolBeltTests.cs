@@ -218,6 +218,10 @@ namespace CalcHelper.Tests
             Assert.Empty(form.boxSel.toolBeltOpWaitBoxes);
             Assert.Equal(new[] { "box1_6", "box1_7", "box1_8" }, form.boxSel.leftBoxSelDict.Keys.OrderBy(k => k));
             Assert.False(app.Ui(() => Tb<Button>("boxSelAbortBtn").Enabled));
+            // An unselect reaching the Tool Belt once abort has emptied its text box leaves no
+            // empty name waiting.
+            app.Ui(() => form.toolBelt.BoxSelections_UnSel(null, new Selections.BoxUnSelArgs { boxes = new[] { "box1_13" }.ToList() }));
+            Assert.Empty(form.boxSel.toolBeltOpWaitBoxes);
 
             Press("boxSelClearAllBtn");
             Assert.Empty(form.boxSel.leftBoxSelDict);

@@ -287,7 +287,7 @@ public partial class Form1 : Form
                             	// A click in pdf2 passes pdf1 and pa1 by ref, so they are checked
                             	// here. A pdf1 click reaches pdf2 and pa2 without that check.
                             	if (Pa1OrPdf1AreNull("ProcessRightMouseClick", "Cannot process right calc box selection.")) return; 
-                                boxSelStatus = boxSel.ProcessRightCalcBoxSel(rcbs, ref pdf1, ref pa1, ref pdf, ref pa);
+                                boxSelStatus = boxSel.ProcessRightCalcBoxSel(rcbs, ref pdf, ref pa, ref pdf1, ref pa1);
                             }
                             if (boxSelStatus == true)
                             {

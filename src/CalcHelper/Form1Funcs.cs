@@ -390,6 +390,7 @@ namespace CalcHelper {
                     pdf.pictureBox.Refresh();
                     pdf.lassoRect = GetRectangle(pdf.mDown, location);
                     g.DrawRectangle(mPen, pdf.lassoRect);
+                    mPen.Dispose();
                 }
             }
         }

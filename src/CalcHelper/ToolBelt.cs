@@ -301,8 +301,8 @@ namespace CalcHelper
         #region Event Handlers
         /// <summary>
         /// Removes unselected boxes from the waiting set. The text box is the source here: its text
-        /// is split on commas after spaces are removed, and the wait list is rebuilt from what
-        /// remains. Box names therefore must not contain commas or spaces.
+        /// is split on commas after spaces are removed, empty entries dropped, and the wait list is
+        /// rebuilt from what remains. Box names therefore must not contain commas or spaces.
         /// </summary>
         public void BoxSelections_UnSel(object sender, BoxUnSelArgs e)
         {
@@ -313,7 +313,7 @@ namespace CalcHelper
                 {
                     SelectTabPage(tbTabPage.boxSel);
                 }
-                boxList = boxSelTextBox.Text.Replace(" ", "").Split(',').ToList();
+                boxList = boxSelTextBox.Text.Replace(" ", "").Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries).ToList();
                 foreach (string b in e.boxes)
                 {
                     if (boxList.Contains(b))
@@ -835,6 +835,10 @@ namespace CalcHelper
                 else if (arr.Contains("calc_controlled"))
                 {
                     ctrlArrayList.Items.Add("Calc Controlled");
+                }
+                else
+                {
+                    ctrlArrayList.Items.Add(arr);
                 }
             }
 

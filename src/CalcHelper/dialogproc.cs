@@ -635,6 +635,10 @@ namespace CalcHelper
         /// The control the tip is attached to and measured against.
         /// </summary>
         private Control textBox;
+        /// <summary>
+        /// The tip shown last, disposed when the next one is shown.
+        /// </summary>
+        private static CustomToolTip shownTip;
 
         public CustomToolTip(Control ctrl, string title, string icon)
         {
@@ -672,6 +676,9 @@ namespace CalcHelper
 
             // remove previous tips
             Show(string.Empty, textBox, 0);
+            if (shownTip != null)
+                shownTip.Dispose();
+            shownTip = this;
 
             // Show the ToolTip.       
             Show(msg, textBox, offset, textBox.Height, 4000); // ms to show for
