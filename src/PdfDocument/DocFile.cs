@@ -206,8 +206,11 @@ namespace PdfDocument
                                         pair.Value.snipPrefixes.Sort();
                                         foreach (var prefix in pair.Value.snipPrefixes)
                                         {
-                                            // IndexOf returns the first entry with this prefix.
+                                            // IndexOf returns the first entry with this prefix;
+                                            // a used entry is cleared so a repeated prefix takes
+                                            // the next one.
                                             int sIndx = prefixList.IndexOf(prefix);
+                                            prefixList[sIndx] = null;
                                             pair.Value.snipNames.Add(snipList[sIndx]);
                                             pair.Value.snipDescs.Add(descList[sIndx]);
                                             pair.Value.snipBodys.Add(bodyList[sIndx]);
@@ -244,9 +247,12 @@ namespace PdfDocument
             }
             catch (Exception exc)
             {
-                // An exception here shows a message box only; the snippet dictionary is left as it
-                // stood when the exception was thrown.
+                // As on any other error, all categories are dropped.
                 MessageBox.Show(exc.ToString(), "DocFile-GetJSONCodeSnippets():", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                if (snipPickDict != null)
+                {
+                    snipPickDict.Clear();
+                }
             }
         }
 
@@ -391,6 +397,10 @@ namespace PdfDocument
             catch (Exception exc)
             {
                 MessageBox.Show(exc.ToString(), "DocFile-GetJSONFcnSnippets():", MessageBoxButtons.OK, MessageBoxIcon.Error);
+                if (fcnSnipPickDict != null)
+                {
+                    fcnSnipPickDict.Clear();
+                }
             }
         }
 
@@ -1131,12 +1141,13 @@ namespace PdfDocument
                 {
                     try
                     {
-                        Directory.Delete(_extPath, true);
+                        // The document is closed first, so a failed delete does not keep it open.
                         if (hPdf != null)
                         {
                             CSTFPdf cStfPdf = new CSTFPdf();
                             cStfPdf.ClosePdf(hPdf);
                         }
+                        Directory.Delete(_extPath, true);
                     }
                     catch (Exception exc)
                     {

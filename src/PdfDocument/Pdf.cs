@@ -134,7 +134,9 @@ namespace PdfDocument
                     _bMapBase = stfPdf.ConvertPageToBitmap(hPdf, (uint)page, dpi, false, false, true);
                 }
 
-                if (bMap != null)
+                // The image on screen is disposed only when the picture box is given the new one
+                // below.
+                if (bMap != null && bMap != pictureBox.Image)
                     bMap.Dispose();
 
                 // Drawing goes onto a copy so the rendered base bitmap stays unmarked and can be
@@ -370,6 +372,7 @@ namespace PdfDocument
                                 {
                                     graph.DrawString(txtStr, font, solidBrush, field.sbox, strFormat);
                                 }
+                                font.Dispose();
 
                                 //try to draw checkbox
                                 if (checkBox || multiline)
@@ -389,6 +392,7 @@ namespace PdfDocument
                                         multiline = false;
                                     }
                                     graph.DrawString(txtStr, font, solidBrush, field.sbox, strFormat);
+                                    font.Dispose();
                                 }
 
                             } //if(field.ref_name != "box1_65535")
@@ -412,6 +416,12 @@ namespace PdfDocument
             {
                 MessageBox.Show(ex.ToString(),
                                 "ShowPage():", MessageBoxButtons.OK, MessageBoxIcon.Error);
+            }
+            finally
+            {
+                pen.Dispose();
+                solidBrush.Dispose();
+                strFormat.Dispose();
             }
         }
 
