@@ -69,8 +69,7 @@ namespace CalcHelper.Tests
             {
                 while (true)
                 {
-                    CTMessage msg = JsonConvert.DeserializeObject<CTMessage>(
-                        Encoding.UTF8.GetString(reader.ReadBytes(reader.ReadInt32())));
+                    CTMessage msg = ReadFrame(reader);
                     if (msg.Command == "Connect")
                         Send("ConnectAck");
                     else
@@ -142,12 +141,21 @@ namespace CalcHelper.Tests
         public void Send(string command, string data = "", string file = null)
         {
             CTMessage msg = new CTMessage { Id = "VSC", Command = command, FileName = file ?? Script, Data = data };
-            byte[] body = Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(msg));
             lock (listener)
-            {
-                stream.Write(BitConverter.GetBytes(body.Length), 0, 4);
-                stream.Write(body, 0, body.Length);
-            }
+                WriteFrame(stream, msg);
+        }
+
+        /// <summary>One message in CTClient's framing: a 4-byte little-endian length, then UTF-8 JSON.</summary>
+        public static CTMessage ReadFrame(BinaryReader reader)
+        {
+            return JsonConvert.DeserializeObject<CTMessage>(Encoding.UTF8.GetString(reader.ReadBytes(reader.ReadInt32())));
+        }
+
+        public static void WriteFrame(Stream stream, CTMessage msg)
+        {
+            byte[] body = Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(msg));
+            stream.Write(BitConverter.GetBytes(body.Length), 0, 4);
+            stream.Write(body, 0, body.Length);
         }
 
         /// <summary>The editor saves the script, lighting Refresh, and the user clicks it.</summary>

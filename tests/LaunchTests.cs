@@ -6,11 +6,9 @@ using System.IO;
 using System.Net;
 using System.Net.Sockets;
 using System.Reflection;
-using System.Text;
 using System.Threading;
 using System.Windows.Forms;
 using CTNet;
-using Newtonsoft.Json;
 using Xunit;
 
 namespace CalcHelper.Tests
@@ -123,11 +121,8 @@ namespace CalcHelper.Tests
                 {
                     NetworkStream stream = peer.GetStream();
                     stream.ReadTimeout = 10000;
-                    BinaryReader reader = new BinaryReader(stream);
-                    Assert.Equal("Connect", JsonConvert.DeserializeObject<CTMessage>(Encoding.UTF8.GetString(reader.ReadBytes(reader.ReadInt32()))).Command);
-                    byte[] ack = Encoding.UTF8.GetBytes(JsonConvert.SerializeObject(new CTMessage { Id = "VSC", Command = "ConnectAck" }));
-                    stream.Write(BitConverter.GetBytes(ack.Length), 0, 4);
-                    stream.Write(ack, 0, ack.Length);
+                    Assert.Equal("Connect", App.ReadFrame(new BinaryReader(stream)).Command);
+                    App.WriteFrame(stream, new CTMessage { Id = "VSC", Command = "ConnectAck" });
                     app.Wait(() => result != null, "the second handshake");
                     Assert.Equal(ctEvent.connected, result);
                 }
