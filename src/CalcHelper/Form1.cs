@@ -644,21 +644,21 @@ namespace CalcHelper
                         ProcessZoomReset(ref pdf1, ref pa1);
                     }
                     break;
-                case Keys.Control | Keys.Space | Keys.MButton:
+                case Keys.Control | Keys.Home:
                     if (firstPageBtn.Enabled == true)
                     {
                         // First page
                         ProcessFirstPageNav(ref pdf1, ref pa1);
                     }
                     break;
-                case Keys.Control | Keys.Space | Keys.RButton:
+                case Keys.Control | Keys.PageDown:
                     if (nextPageBtn.Enabled == true)
                     {
                         // Next page
                         ProcessNextPageNav(ref pdf1, ref pa1);
                     }
                     break;
-                case Keys.Control | Keys.Space | Keys.LButton:
+                case Keys.Control | Keys.PageUp:
                     if (prevPageBtn.Enabled == true)
                     {
                         // Previous page
@@ -690,21 +690,21 @@ namespace CalcHelper
                         ProcessZoomReset(ref pdf2, ref pa2);
                     }
                     break;
-                case Keys.Alt | Keys.Space | Keys.MButton:
+                case Keys.Alt | Keys.Home:
                     if (firstPageBtn2.Enabled == true)
                     {
                         // First page
                         ProcessFirstPageNav(ref pdf2, ref pa2);
                     }
                     break;
-                case Keys.Alt | Keys.Space | Keys.RButton:
+                case Keys.Alt | Keys.PageDown:
                     if (nextPageBtn2.Enabled == true)
                     {
                         // Next page
                         ProcessNextPageNav(ref pdf2, ref pa2);
                     }
                     break;
-                case Keys.Alt | Keys.Space | Keys.LButton:
+                case Keys.Alt | Keys.PageUp:
                     if (prevPageBtn2.Enabled == true)
                     {
                         // Previous page
