@@ -33,28 +33,28 @@ public partial class Form1 : Form
         /// </summary>
         public int Compare(string p1, string p2)
         {
-            int p1p = 0, p1r = 0, p2p = 0, p2r = 0;
+            int page1 = 0, box1 = 0, page2 = 0, box2 = 0;
 
             // The page is taken from index 3 up to the first '_' after it, so a name with no '_'
             // there gives a length of -1 and Substring throws.
-            int.TryParse(p1.Substring(3, p1.Substring(3).IndexOf('_')), out p1p);
+            int.TryParse(p1.Substring(3, p1.Substring(3).IndexOf('_')), out page1);
             // The box number is taken after the first '_' in the whole string, which must be the
             // same '_' that ends the page number.
-            int.TryParse(p1.Substring(p1.IndexOf('_') + 1), out p1r);
-            int.TryParse(p2.Substring(3, p2.Substring(3).IndexOf('_')), out p2p);
-            int.TryParse(p2.Substring(p2.IndexOf('_') + 1), out p2r);
+            int.TryParse(p1.Substring(p1.IndexOf('_') + 1), out box1);
+            int.TryParse(p2.Substring(3, p2.Substring(3).IndexOf('_')), out page2);
+            int.TryParse(p2.Substring(p2.IndexOf('_') + 1), out box2);
 
             // Within one page the box number decides the order. Equal page and box returns 0, so
             // duplicate names sort as equal.
-            if (p1p == p2p)
+            if (page1 == page2)
             {
-                if (p1r == p2r) return 0;
+                if (box1 == box2) return 0;
 
-                if (p1r < p2r) return -1;
+                if (box1 < box2) return -1;
 
                 return 1;
             }
-            if (p1p < p2p) return -1;
+            if (page1 < page2) return -1;
 
             return 1;
         }
@@ -411,15 +411,15 @@ public partial class Form1 : Form
     /// BEFORE BEING USED ANYWHERE IN OBJECT METHODS!!!
     /// </summary>
     /// <param name="fcnName"></param> name of the calling method
-    /// <param name="arg1"></param> text appended to the error message
-    public bool Pa1OrPdf1AreNull(string fcnName, string arg1)
+    /// <param name="consequence"></param> text appended to the error message
+    public bool Pa1OrPdf1AreNull(string fcnName, string consequence)
     {
     	bool isNull = false;
     	string msgTxt = "";   
     	// Only the first null is reported, so the user sees at most one dialog per call.
     	if (pa1 == null) 
         {
-			msgTxt = string.Format("null pa1:\n\n{0}() has detected a null pa1.\n\n{1}", fcnName, arg1);        
+			msgTxt = string.Format("null pa1:\n\n{0}() has detected a null pa1.\n\n{1}", fcnName, consequence);        
 	        using (MessageForm msgForm = new MessageForm(MessageForm.msgIcon.error, msgTxt))
 	        {
                 msgForm.ShowDialog(this);
@@ -428,7 +428,7 @@ public partial class Form1 : Form
         }
     	else if (pdf1 == null)
         {
-			msgTxt = string.Format("null pdf1:\n\n{0}() has detected a null pdf1.\n\n{1}", fcnName, arg1);        
+			msgTxt = string.Format("null pdf1:\n\n{0}() has detected a null pdf1.\n\n{1}", fcnName, consequence);        
 	        using (MessageForm msgForm = new MessageForm(MessageForm.msgIcon.error, msgTxt))
 	        {
                 msgForm.ShowDialog(this);

@@ -18,9 +18,6 @@ namespace CalcHelper
 
         public void OpenFile(string zipFile, string vscFile)
         {
-            // Holds the bare file name of the package, used only in the failure message below.
-            string s;
-
             // Both arguments are checked before any existing document is closed, so a bad call
             // shows its error before the current document is torn down.
             if (string.IsNullOrEmpty(zipFile) == true)
@@ -63,10 +60,9 @@ namespace CalcHelper
                 }
             else
                 {
-                s = Path.GetFileName(zipFile);
                 using (MessageForm mf = new MessageForm(MessageForm.msgIcon.information,
                     String.Format("Calc Helper can not open {0}:\n\nCalc Helper needs BOTH the .pdf and the .xml [boxes] files." +
-                    "\n\nCalc Helper will close.", s)))
+                    "\n\nCalc Helper will close.", Path.GetFileName(zipFile))))
                     mf.ShowDialog(this);
 
                 Application.Exit();
@@ -204,28 +200,28 @@ namespace CalcHelper
 
                 // Only when requested, the selection and calculated flags of each field are copied
                 // from pa1 to pa2 at the same index. Pages whose field list is null in pa1 are
-                // skipped. For non-null pages, beta is indexed with alfa's count, so pa2 must have
-                // at least as many fields there.
+                // skipped. For non-null pages, pa2Fields is indexed with pa1Fields' count, so pa2
+                // must have at least as many fields there.
                 if (setBoxSelCal == true && pa1 != null && pa2 != null)
                     {
-                    List<FenteRix.Field> alfa = null, beta = null;
+                    List<FenteRix.Field> pa1Fields = null, pa2Fields = null;
                     int pa1Len = pa1.Length(), i, j;
 
                     for (i = 0; i < pa1Len; i++)
                         {
-                        pa1.GetFieldArrayRef(i, ref alfa);
+                        pa1.GetFieldArrayRef(i, ref pa1Fields);
 
-                        if (alfa != null)
+                        if (pa1Fields != null)
                             {
-                            pa2.GetFieldArrayRef(i, ref beta);
+                            pa2.GetFieldArrayRef(i, ref pa2Fields);
 
-                            for (j = 0; j < alfa.Count; j++)
+                            for (j = 0; j < pa1Fields.Count; j++)
                                 {
-                                beta[j].leftBoxSel = alfa[j].leftBoxSel;
-                                beta[j].isCalculated = alfa[j].isCalculated;
-                                beta[j].rightCalcBoxSel = alfa[j].rightCalcBoxSel;
-                                beta[j].rightCtrlBoxSel = alfa[j].rightCtrlBoxSel;
-                                beta[j].ctrlType = alfa[j].ctrlType;
+                                pa2Fields[j].leftBoxSel = pa1Fields[j].leftBoxSel;
+                                pa2Fields[j].isCalculated = pa1Fields[j].isCalculated;
+                                pa2Fields[j].rightCalcBoxSel = pa1Fields[j].rightCalcBoxSel;
+                                pa2Fields[j].rightCtrlBoxSel = pa1Fields[j].rightCtrlBoxSel;
+                                pa2Fields[j].ctrlType = pa1Fields[j].ctrlType;
                                 }
                             }
                         }

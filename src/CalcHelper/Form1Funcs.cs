@@ -201,8 +201,7 @@ namespace CalcHelper {
 
             pdf.pageNav = navMode;
             if (pdf.pageNav != Pdf.pageNavMode.page) {
-                List<uint> lst = pa.GetBoxedPageList(navMode.ToString());
-                pdf.boxedPageList = lst;
+                pdf.boxedPageList = pa.GetBoxedPageList(navMode.ToString());
                 // Assumes the boxed page list holds at least one entry; an empty list makes the
                 // index access throw. Pages before the first boxed page jump to the first boxed
                 // page.
