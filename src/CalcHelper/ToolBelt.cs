@@ -444,7 +444,7 @@ namespace CalcHelper
         /// </summary>
         public void ProcessMultiBoxOpLockOneShot(List<string> boxes)
         {
-            string sendStr = "";
+            string boxFormat = "";
             string opStr = "";
             string calcStr = "";
             int i = 0;
@@ -471,15 +471,15 @@ namespace CalcHelper
             // The format index is taken from the one-shot state, which the caller has already
             // checked is not none.
             i = Array.IndexOf(Enum.GetValues(bsOneShotState.GetType()), bsOneShotState);
-            sendStr = _boxSel.boxSelFormats[i];
+            boxFormat = _boxSel.boxSelFormats[i];
             for (int j = 0; j < boxes.Count; j++)
             {
                 if (j < (boxes.Count-1))
                 {
-                    calcStr += string.Format(sendStr, boxes[j]) + opStr;
+                    calcStr += string.Format(boxFormat, boxes[j]) + opStr;
                 } else
                 {
-                    calcStr += string.Format(sendStr, boxes[j]);
+                    calcStr += string.Format(boxFormat, boxes[j]);
                 }     
             }
             ResetOneShotButton();
@@ -493,7 +493,7 @@ namespace CalcHelper
         /// </summary>
         public void ProcessOpWaitBoxes(string opStr)
         {
-            string sendStr = "";
+            string boxFormat = "";
             string calcStr = "";
             int i;
 
@@ -506,16 +506,16 @@ namespace CalcHelper
             {
                 i = _boxSel.boxSelFormatsIndex;
             }
-            sendStr = _boxSel.boxSelFormats[i];
+            boxFormat = _boxSel.boxSelFormats[i];
             for (int j = 0; j < _boxSel.toolBeltOpWaitBoxes.Count; j++)
             {
                 if (j < (_boxSel.toolBeltOpWaitBoxes.Count - 1))
                 {
-                    calcStr += string.Format(sendStr, _boxSel.toolBeltOpWaitBoxes[j]) + opStr;
+                    calcStr += string.Format(boxFormat, _boxSel.toolBeltOpWaitBoxes[j]) + opStr;
                 }
                 else
                 {
-                    calcStr += string.Format(sendStr, _boxSel.toolBeltOpWaitBoxes[j]);
+                    calcStr += string.Format(boxFormat, _boxSel.toolBeltOpWaitBoxes[j]);
                 }
             }
             // The wait list is cleared before sending so the same boxes are never emitted twice.
@@ -593,7 +593,7 @@ namespace CalcHelper
         private void ProcessOpLockButton(boxSelOpLock opLockBtn)
         {
             bool toggleState = true;
-            bool initialCheck = _boxSel.bsOpLockState == boxSelOpLock.none ? true : false;
+            bool wasUnlocked = _boxSel.bsOpLockState == boxSelOpLock.none ? true : false;
 
             if (_boxSel.bsOpLockState == boxSelOpLock.none)
             {
@@ -669,7 +669,7 @@ namespace CalcHelper
             }
 
             // If toolbelt operatorWaitBoxes exist, process them immediately if setting the opLockState.
-            if (initialCheck && (_boxSel.toolBeltOpWaitBoxes.Count > 0))
+            if (wasUnlocked && (_boxSel.toolBeltOpWaitBoxes.Count > 0))
             {
                 string opStr = "";
                 if (_boxSel.toolBeltOpWaitBoxes.Count > 1)
@@ -882,7 +882,7 @@ namespace CalcHelper
                 snipPickSelLbl.Text = "Calc Helper was not able to load the Snippet Picker code snippets";
             }
         }
-        #endregion Helper Methods
+        #endregion Event Handlers
 
         #region UI Event Handlers
         /// <summary>
@@ -1160,8 +1160,8 @@ namespace CalcHelper
         private void indBoxCalcToVarBtn_Click(object sender, EventArgs e)
         {
             string sendStr = "";
-            string tempStr = "";
-            string tempStr2 = "";
+            string boxName = "";
+            string errMsg = "";
             string precision = indBoxPrecComboBox.SelectedItem.ToString();
             string varName = indBoxVarTxtBox.Text;
             // precisionNumbers is the count of characters after the point in the chosen precision.
@@ -1176,8 +1176,8 @@ namespace CalcHelper
             // would be negative and no point would be placed.
             if (precisionNumbers > 0 && _boxSel.toolBeltOpWaitBoxes.Count < precisionNumbers)
             {
-                tempStr2 = string.Format("Individually Boxed Calcs Error:\n\nThe number of boxes must equal or exceed the selected precision.\n\nThe precision is {0} but the number of boxes is {1}.\n\nOperation will be aborted.", precisionNumbers, _boxSel.toolBeltOpWaitBoxes.Count);
-                using (MessageForm msgForm = new MessageForm(MessageForm.msgIcon.error, tempStr2))
+                errMsg = string.Format("Individually Boxed Calcs Error:\n\nThe number of boxes must equal or exceed the selected precision.\n\nThe precision is {0} but the number of boxes is {1}.\n\nOperation will be aborted.", precisionNumbers, _boxSel.toolBeltOpWaitBoxes.Count);
+                using (MessageForm msgForm = new MessageForm(MessageForm.msgIcon.error, errMsg))
                 {
                     msgForm.ShowDialog(this);
                 }
@@ -1185,8 +1185,8 @@ namespace CalcHelper
             }
             if (varName.Length == 0)
             {
-                tempStr2 = "Individually Boxed Calcs Error:\n\nYou must enter a variable name.\n\nOperation will be aborted.";
-                using (MessageForm msgForm = new MessageForm(MessageForm.msgIcon.error, tempStr2))
+                errMsg = "Individually Boxed Calcs Error:\n\nYou must enter a variable name.\n\nOperation will be aborted.";
+                using (MessageForm msgForm = new MessageForm(MessageForm.msgIcon.error, errMsg))
                 {
                     msgForm.ShowDialog(this);
                 }
@@ -1204,11 +1204,11 @@ namespace CalcHelper
                     sendStr = $"{varName} = (";
                     for (int i = 0; i < _boxSel.toolBeltOpWaitBoxes.Count; i++)
                     {
-                        tempStr = _boxSel.toolBeltOpWaitBoxes[i];
+                        boxName = _boxSel.toolBeltOpWaitBoxes[i];
                         if (i == _boxSel.toolBeltOpWaitBoxes.Count - 1)
-                            sendStr += $"({tempStr}.isEmpty() ? ' ' : {tempStr})";
+                            sendStr += $"({boxName}.isEmpty() ? ' ' : {boxName})";
                         else
-                            sendStr += $"({tempStr}.isEmpty() ? ' ' : {tempStr}) + ";
+                            sendStr += $"({boxName}.isEmpty() ? ' ' : {boxName}) + ";
                     }
                     sendStr += $");{System.Environment.NewLine}{System.Environment.NewLine}";
                     // The box count is stored under the variable name so that Calc From Variable
@@ -1226,11 +1226,11 @@ namespace CalcHelper
                     fixedDigits = (precisionNumbers > 0) ? _boxSel.toolBeltOpWaitBoxes.Count - precisionNumbers : -1;
                     for (int i = 0; i < _boxSel.toolBeltOpWaitBoxes.Count; i++)
                     {
-                        tempStr = _boxSel.toolBeltOpWaitBoxes[i];
+                        boxName = _boxSel.toolBeltOpWaitBoxes[i];
                         if (i == fixedDigits)
-                            sendStr += $".${{{tempStr}.to_i()}}";
+                            sendStr += $".${{{boxName}.to_i()}}";
                         else
-                            sendStr += $"${{{tempStr}.to_i()}}";
+                            sendStr += $"${{{boxName}.to_i()}}";
                     }
                     sendStr += $"`;{System.Environment.NewLine}{System.Environment.NewLine}";
                 }
@@ -1252,7 +1252,7 @@ namespace CalcHelper
             int boxIndex = 0;
             int stopFor = 0;
             int ifCount = 0;
-            int valDiff = 0;
+            int postedCount = 0;
             string ifStr = "";
             string formatStr = "";
             string assignValStr = "";
@@ -1297,9 +1297,9 @@ namespace CalcHelper
                     // generated. A name that was never recorded is not checked.
                     if (indBoxedVarDict.ContainsKey(varName) && indBoxedVarDict[varName] != stopFor)
                     {
-                        valDiff = indBoxedVarDict[varName];
+                        postedCount = indBoxedVarDict[varName];
                         errMsg = $"Individually Boxed Calcs Warning:\n\n" +
-                            $"{valDiff} box{((valDiff > 1)?"es":"")} {((valDiff > 1) ? "were" : "was")} posted to {varName} however {stopFor} box{((stopFor > 1) ? "es" : "")} {((stopFor > 1) ? "are" : "is")} being posted from {varName}.\n\n" +
+                            $"{postedCount} box{((postedCount > 1)?"es":"")} {((postedCount > 1) ? "were" : "was")} posted to {varName} however {stopFor} box{((stopFor > 1) ? "es" : "")} {((stopFor > 1) ? "are" : "is")} being posted from {varName}.\n\n" +
                             $"Make sure you have properly selected your boxes for this posting operation.";
                         using (MessageForm msgForm = new MessageForm(MessageForm.msgIcon.warning, errMsg))
                         {
