@@ -483,8 +483,6 @@ namespace CTNet{
         /// </summary>
         public void ConnectCallback(IAsyncResult ar)
         {
-            CtClientArgs args = new CtClientArgs();
-
             try
             {
                 // Retrieve the socket from the state object.  
@@ -549,12 +547,12 @@ namespace CTNet{
                 }
 
                 // Create the state object.  
-                StateObject state2 = new StateObject(toReceive);
-                state2.workSocket = client;
-                state2.toReceive = toReceive;
+                StateObject bodyState = new StateObject(toReceive);
+                bodyState.workSocket = client;
+                bodyState.toReceive = toReceive;
 
-                client.BeginReceive(state2.buffer, 0, state2.buffer.Length, 0,
-                    new AsyncCallback(AsyncReadCallback), state2);
+                client.BeginReceive(bodyState.buffer, 0, bodyState.buffer.Length, 0,
+                    new AsyncCallback(AsyncReadCallback), bodyState);
             }
             catch
             {
