@@ -360,9 +360,9 @@ namespace FenteRix
                     if (pgData.Count > 0)
                     {
                         pgs = "";
-                        foreach (var fa in pgData)
+                        foreach (var field in pgData)
                         {
-                            pgs += fa.OutputToXML();
+                            pgs += field.OutputToXML();
                         }
                         // Pages whose fields all return empty XML, such as barcode and cid fields,
                         // produce no page element.
@@ -518,8 +518,7 @@ namespace FenteRix
         /// </summary>
         public override string OutputToXML()
         {
-            string box = "";
-            return box;
+            return "";
         }
     }
 
@@ -545,8 +544,7 @@ namespace FenteRix
         /// </summary>
         public override string OutputToXML()
         {
-            string box = "";
-            return box;
+            return "";
         }
         public justification just;
         public bool visible;
@@ -889,8 +887,7 @@ namespace FenteRix
                             tField.ref_name = entry.Value;
                             break;
                         case "justification":
-                            attribute = entry.Value;
-                            switch (attribute)
+                            switch (entry.Value)
                             {
                                 case "left":
                                     tField.just = TextField.justification.left;
@@ -1006,8 +1003,7 @@ namespace FenteRix
                             cField.ref_name = cField.ref_name + ":" + entry.Value;
                             break;
                         case "justification":
-                            attribute = entry.Value;
-                            switch(attribute)
+                            switch(entry.Value)
                             {
                                 case "left":
                                     cField.just = CidField.justification.left;

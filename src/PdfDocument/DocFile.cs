@@ -488,7 +488,7 @@ namespace PdfDocument
             bool arrayOfCtrlL1 = false;                 //Checkbox controlled
             bool arrayOfCtrlL2 = false;                 //Blue field controlled
             bool glblVars = false;
-            bool dfStatus = false;
+            bool chkBoxListNext = false;
             // Set once the dataflow section is known to have ended, by a section marker, a
             // function header or a box assignment.
             bool seenDf = false;
@@ -522,7 +522,6 @@ namespace PdfDocument
             // comparisons out.
             Regex calcBox = new Regex(@"^(box\d+_\d+)\s*=(?!=).+");
             List<string> stateStrings = new List<string>();
-            List<string> diffStrings = new List<string>();
             List<string> unionBoxes = new List<string>();
 
             // A refresh rebuilds the found lists from scratch; on first load they start empty.
@@ -547,9 +546,9 @@ namespace PdfDocument
                     {
                         // The box names of the checkbox array are taken from the single line after
                         // the getCheckBoxList header.
-                        if (dfStatus)
+                        if (chkBoxListNext)
                         {
-                            dfStatus = false;
+                            chkBoxListNext = false;
                             arrayOfCtrlL1 = true;
                             MatchCollection mcBox = Regex.Matches(scriptLines[lineNo], @"box\d+_\d+");
                             // Lines holding box names are collected so that names missing from the
@@ -575,7 +574,7 @@ namespace PdfDocument
                             {
                                 ctrlArrays.Add(scriptLines[lineNo].Substring(0, scriptLines[lineNo].IndexOf(')') + 1).TrimStart());
                             }
-                            dfStatus = true;
+                            chkBoxListNext = true;
                         }
                         continue;
                     }

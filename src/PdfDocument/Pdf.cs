@@ -105,8 +105,8 @@ namespace PdfDocument
             string txtName = "";
             string txtStr = "";
             // Wingdings glyphs drawn for checkbox and multiline fields.
-            char[] ucBox = new char[] { 'ü' };
-            char[] bCheckBox = new char[] { '2' };
+            char[] checkBoxGlyph = new char[] { 'ü' };
+            char[] multilineGlyph = new char[] { '2' };
             float fontSize = 0;
 
             if (hPdf == null) 
@@ -176,7 +176,7 @@ namespace PdfDocument
                                     txtName = "Courier New";
                                     // Barcode labels use a fixed 12 px font scaled with the page,
                                     // e.g. yScale 1.5 gives 18 px.
-                                    fontSize = (float)12 * (float)scale.yScale;
+                                    fontSize = 12 * (float)scale.yScale;
                                     // The first three characters of the reference name are dropped
                                     // from the label.
                                     txtStr = field.ref_name.Substring(3);
@@ -188,7 +188,7 @@ namespace PdfDocument
                                     txtName = ((TextField)field).font_name;
                                     // The font size is scaled with yScale so the label matches the
                                     // zoomed page, e.g. 10 pt at yScale 2 gives 20 px.
-                                    fontSize = (float)((TextField)field).font_size * (float)scale.yScale;
+                                    fontSize = ((TextField)field).font_size * (float)scale.yScale;
                                     txtStr = field.ref_name.Substring(3);
 
                                     if (((TextField)field).font_bold)
@@ -231,7 +231,7 @@ namespace PdfDocument
                                 else if (field is CidField)
                                 {
                                     txtName = ((CidField)field).font_name;
-                                    fontSize = (float)((CidField)field).font_size * (float)scale.yScale;
+                                    fontSize = ((CidField)field).font_size * (float)scale.yScale;
                                     txtStr = field.ref_name;
 
                                     if (((CidField)field).font_bold)
@@ -383,12 +383,12 @@ namespace PdfDocument
                                     font = new Font("wingdings", fontSize, fontStyle, System.Drawing.GraphicsUnit.Pixel);
                                     if (checkBox)
                                     {
-                                        txtStr = new string(ucBox);
+                                        txtStr = new string(checkBoxGlyph);
                                         checkBox = false;
                                     }
                                     else
                                     {
-                                        txtStr = new string(bCheckBox);
+                                        txtStr = new string(multilineGlyph);
                                         multiline = false;
                                     }
                                     graph.DrawString(txtStr, font, solidBrush, field.sbox, strFormat);
@@ -479,7 +479,6 @@ namespace PdfDocument
 
                         pageH = pageData.pageH;
                         pageW = pageData.pageW;
-                        int rotation = pageData.pageRot;
 
                         if (mode == "ZoomIn" || mode == "ZoomOut" || mode == "ZoomReset" || mode == "Resize")
                         {
@@ -882,9 +881,9 @@ namespace PdfDocument
             // Centres only along an axis with spare room; along an overflowing axis the position
             // is kept.
             if (panelH > bMap.Height)
-                ptPicLoc.Y = (int)(panelH - bMap.Height) / 2;
+                ptPicLoc.Y = (panelH - bMap.Height) / 2;
             if (panelW > bMap.Width)
-                ptPicLoc.X = (int)(panelW - bMap.Width) / 2;
+                ptPicLoc.X = (panelW - bMap.Width) / 2;
 
             pictureBox.Location = ptPicLoc;
         }
