@@ -1,4 +1,4 @@
-// J3 open the document and J11 refresh, asserted against stubs/sample (ABCD1234.zip: doc.xml, and
+// Opening the document and refreshing it, asserted against stubs/sample (ABCD1234.zip: doc.xml, and
 // abcd1234.js) on the shared window (see Harness.cs).
 using System;
 using System.Drawing;

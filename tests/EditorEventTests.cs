@@ -1,4 +1,4 @@
-// J10 (editor events) from the loopback editor peer. Messages are handled in arrival order, so an
+// Editor events from the loopback editor peer. Messages are handled in arrival order, so an
 // answered request (Sync) marks the end of those before it. Locking events show a warning dialog:
 // the lock is set as their handler sets it, minus the dialog; only unlocking goes through the socket.
 // Disconnecting is not sent: it exits the program, ending the shared window.

@@ -1,4 +1,4 @@
-// J1 launch checks, J2 connect, J16 window state: through Program.ProcessArgs, VSCFileInfo,
+// Launch checks, connecting and the window state: through Program.ProcessArgs, VSCFileInfo,
 // CTClient and Form1's own handlers, on the shared window (see Harness.cs).
 using System;
 using System.Drawing;

@@ -1,4 +1,4 @@
-// J8 (select boxes) and J9 (right-click a box) through Form1's mouse handlers and toolbar items.
+// Selecting boxes and right-clicking a box, through Form1's mouse handlers and toolbar items.
 // Sending to the document and going to code raise the editor window by its title
 // (CTClient.SetVscodeFocus; a message box if it is missing), so each test shows a window so titled.
 using System;

@@ -1,4 +1,4 @@
-// Tool Belt jobs J12-J15: the window opened from the Tools menu or by several boxes selected in
+// The Tool Belt: the window opened from the Tools menu or by several boxes selected in
 // Document mode, and what its buttons and lists send to the editor peer.
 using System;
 using System.Drawing;
@@ -102,7 +102,7 @@ namespace CalcHelper.Tests
         /*****/
 
         [Fact]
-        public void J12_SeveralBoxesInDocumentModeWaitInTheToolBeltAndAnOperatorJoinsThem()
+        public void SeveralBoxesInDocumentModeWaitInTheToolBeltAndAnOperatorJoinsThem()
         {
             app.Ui(() =>
             {
@@ -120,7 +120,7 @@ namespace CalcHelper.Tests
         }
 
         [Fact]
-        public void J12_TheComboFormatStaysAndAOneShotFormatIsUsedOnce()
+        public void TheComboFormatStaysAndAOneShotFormatIsUsedOnce()
         {
             app.Ui(() =>
             {
@@ -155,7 +155,7 @@ namespace CalcHelper.Tests
         }
 
         [Fact]
-        public void J12_AnOperatorLockJoinsTheWaitingBoxesAndLaterLassoes()
+        public void AnOperatorLockJoinsTheWaitingBoxesAndLaterLassoes()
         {
             app.Ui(() =>
             {
@@ -182,7 +182,7 @@ namespace CalcHelper.Tests
         }
 
         [Fact]
-        public void J12_AnOperatorGoesAloneWithoutBoxesAndIsLeftOutForOne()
+        public void AnOperatorGoesAloneWithoutBoxesAndIsLeftOutForOne()
         {
             app.Ui(() =>
             {
@@ -205,7 +205,7 @@ namespace CalcHelper.Tests
         }
 
         [Fact]
-        public void J12_AbortDropsTheWaitingBoxesClearAllEverySelectionAndClosingTheWaitingOnes()
+        public void AbortDropsTheWaitingBoxesClearAllEverySelectionAndClosingTheWaitingOnes()
         {
             app.Ui(() =>
             {
@@ -238,7 +238,7 @@ namespace CalcHelper.Tests
         }
 
         [Fact]
-        public void J12_IndividuallyBoxedCalcsOrderTheBoxesLeftToRightToAndFromAVariable()
+        public void IndividuallyBoxedCalcsOrderTheBoxesLeftToRightToAndFromAVariable()
         {
             string nl = Environment.NewLine;
             Action select = () =>
@@ -275,7 +275,7 @@ namespace CalcHelper.Tests
         }
 
         [Fact]
-        public void J12_GroupingKeysAreTypedIntoTheEditor()
+        public void GroupingKeysAreTypedIntoTheEditor()
         {
             // SendGroupingKey focuses the editor's window and types the opening mark there (nothing
             // goes to the peer). Mono's SendKeys rejects "{(}", "{[}", "{{}" and "{$}{{}".
@@ -289,7 +289,7 @@ namespace CalcHelper.Tests
         }
 
         [Fact]
-        public void J13_CodeNavigationListsTheScriptAndGoesToTheClickedItem()
+        public void CodeNavigationListsTheScriptAndGoesToTheClickedItem()
         {
             app.Ui(() => app.Control<ToolStripMenuItem>("codeNavToolStripMenuItem").PerformClick());
             Assert.Equal(ToolBelt.tbTabPage.codeNav, form.toolBelt.tabPage);
@@ -325,7 +325,7 @@ namespace CalcHelper.Tests
         }
 
         [Fact]
-        public void J14_FunctionPickerInsertsAFunctionOrItsCall()
+        public void FunctionPickerInsertsAFunctionOrItsCall()
         {
             app.Ui(() =>
             {
@@ -348,7 +348,7 @@ namespace CalcHelper.Tests
         }
 
         [Fact]
-        public void J15_SnippetPickerShowsACategorysSnippetsAndInsertsOne()
+        public void SnippetPickerShowsACategorysSnippetsAndInsertsOne()
         {
             app.Ui(() =>
             {

@@ -1,4 +1,4 @@
-// J4 page navigation, J5 zoom and fit, J6 split screen, J7 box selection mode, through the window's
+// Page navigation, zoom and fit, split screen and the box selection mode, through the window's
 // controls and handlers. Dispose puts the window back: page 1, boxed pages, zoom reset, single screen, mode off.
 using System;
 using System.Drawing;
@@ -73,7 +73,7 @@ namespace CalcHelper.Tests
                 Assert.Equal(!last, On(b));
         }
 
-        // J4: buttons, View menu and keys move between pages; boxed-page mode skips page 3 (no boxes).
+        // Buttons, View menu and keys move between pages; boxed-page mode skips page 3 (no boxes).
         [Fact]
         public void NavigatesPagesWithButtonsMenuAndKeys()
         {
@@ -102,7 +102,7 @@ namespace CalcHelper.Tests
             AssertPage(1, true, false);
         }
 
-        // J4: each mode item is enabled only for the kinds of boxes the form has and moves to the
+        // Each mode item is enabled only for the kinds of boxes the form has and moves to the
         // nearest page of that kind.
         [Fact]
         public void NavigationModesFollowTheFormsPages()
@@ -135,7 +135,7 @@ namespace CalcHelper.Tests
             });
         }
 
-        // J5: zoom in/out/reset (buttons and keys) redraw page and boxes at the new scale, keep the
+        // Zoom in/out/reset (buttons and keys) redraw page and boxes at the new scale, keep the
         // scroll position, and light zoom reset while zoomed.
         [Fact]
         public void ZoomRedrawsAtTheNewScaleAndKeepsTheScroll()
@@ -167,7 +167,7 @@ namespace CalcHelper.Tests
             Assert.False(On("zoomResetBtn") || On("zoomResetToolStripMenuItem"));
         }
 
-        // J5: zoom in stops after 5 steps; zoom out stops once the page fits the panel, and as many
+        // Zoom in stops after 5 steps; zoom out stops once the page fits the panel, and as many
         // zoom-ins bring back the exact starting size with zoom reset off again.
         [Fact]
         public void ZoomStopsAtItsLimits()
@@ -195,7 +195,7 @@ namespace CalcHelper.Tests
             Assert.False(On("zoomResetBtn"));
         }
 
-        // J5: full page, full width, and a larger window refit a fitted page to the new panel.
+        // Full page, full width, and a larger window refit a fitted page to the new panel.
         [Fact]
         public void FitsPageWidthAndWindowSize()
         {
@@ -227,7 +227,7 @@ namespace CalcHelper.Tests
             }
         }
 
-        // J6: a second view with its own navigation and zoom; vertical split; back to single screen.
+        // A second view with its own navigation and zoom; vertical split; back to single screen.
         [Fact]
         public void SplitScreenHasItsOwnNavigationAndZoom()
         {
@@ -266,7 +266,7 @@ namespace CalcHelper.Tests
             Assert.True(!On("singleScrnBtn") && On("splitHorizBtn") && On("splitVertBtn"));
         }
 
-        // J6: selections made before or after the split, in either view, and the box colours
+        // Selections made before or after the split, in either view, and the box colours
         // (control types) show in both views.
         [Fact]
         public void SelectionsAndColoursShowInBothViews()
@@ -289,7 +289,7 @@ namespace CalcHelper.Tests
             Assert.False(Box(f.pa1, "box1_1").leftBoxSel || Box(f.pa2, "box1_1").leftBoxSel);
         }
 
-        // J7: Document and Box Number Magnification from the drop-down, each item again turns its
+        // Document and Box Number Magnification from the drop-down, each item again turns its
         // mode off; a magnification click shows the box number and sends nothing.
         [Fact]
         public void PicksDocumentMagnificationOrOff()
@@ -319,7 +319,7 @@ namespace CalcHelper.Tests
             Assert.Empty(app.Received);
         }
 
-        // J7: the tools' modes, entered on their request, are exclusive; their items and the
+        // The tools' modes, entered on their request, are exclusive; their items and the
         // Document item turn them off and tell the tool.
         [Fact]
         public void ToolModesTurnOffAndTellTheTool()
@@ -357,7 +357,7 @@ namespace CalcHelper.Tests
             Assert.False(On("chkBoxCtrlToolStripMenuItem"));
         }
 
-        // J7: "Document Box Selection Mode at startup" flips the saved setting and its item text.
+        // "Document Box Selection Mode at startup" flips the saved setting and its item text.
         [Fact]
         public void StartupDocumentModeIsSaved()
         {
